@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Order matters: Unity serializes the underlying integer, so add new members last.
+/// </summary>
+[Serializable]
+public enum DofQualitySetting
+{
+	Low,
+	Medium,
+	High
+}

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Order matters: Unity serializes the underlying integer, so add new members last.
+/// </summary>
+[Serializable]
+public enum EdgeDetectMode
+{
+	Thin,
+	Thick
+}

@@ -1,0 +1,64 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Health pickup. It spawns a particle effect, removes itself and sends AddPlayerLive to the
+/// player.
+/// </summary>
+[Serializable]
+public class HealthDestroy_Script : MonoBehaviour
+{
+    public GameObject healthParticleEmitr;
+    private int startTime;
+    public HealthDestroy_Script()
+    {
+    }
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        bool isTrue = true;
+        // On entry the pickup is collected only while the player is grounded. Otherwise
+        // OnTriggerStay can collect it later.
+        if (FPSWalker.grounded == isTrue && other.gameObject.tag == "Player")
+        {
+            GameObject particleClone;
+            particleClone = (GameObject)UnityEngine.Object.Instantiate(this.healthParticleEmitr, this.transform.position, this.transform.rotation);
+            // Destroy takes effect at the end of the frame, so the message below is still sent.
+            UnityEngine.Object.Destroy(this.gameObject);
+            // No error is raised if the player object has no AddPlayerLive handler.
+            other.gameObject.SendMessage("AddPlayerLive", SendMessageOptions.DontRequireReceiver);
+        }
+    }
+    public virtual void OnTriggerStay(Collider other)
+    {
+        bool isTrue = true;
+        if (other.gameObject.tag == "Player")
+        {
+            this.startTime = (int)UnityEngine.Time.time;
+            // Fires only once at least 4 whole seconds of game time have passed since the game
+            // started, and only while the player is grounded.
+            if (!(this.startTime < 4f) && FPSWalker.grounded == isTrue)
+            {
+                ResetTimer();
+                GameObject particleClone;
+                particleClone = (GameObject)UnityEngine.Object.Instantiate(this.healthParticleEmitr, this.transform.position, this.transform.rotation);
+                UnityEngine.Object.Destroy(this.gameObject);
+                other.gameObject.SendMessage("AddPlayerLive", SendMessageOptions.DontRequireReceiver);
+            }
+        }
+    }
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            ResetTimer();
+        }
+    }
+    public virtual void ResetTimer()
+    {
+        float timer;
+        timer = 0;
+    }
+    public virtual void Main()
+    {
+    }
+}

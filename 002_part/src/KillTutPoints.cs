@@ -1,0 +1,18 @@
+using UnityEngine;
+ 
+[System.Serializable]
+public class KillTutPoints : MonoBehaviour
+{
+	
+	public void OnTriggerEnter(Collider other)
+	{
+		var grounded = true;
+		// A grounded player entering resets lives to three and clears the score.
+		if(FPSWalker.grounded == grounded && other.gameObject.tag == "Player")
+		{
+			FPSWalker.playerLives = 3;
+			FPSWalker.playerScore = 0;
+		}
+	}
+	
+}

@@ -1,0 +1,109 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+[Serializable]
+public class WintheChapter15_Script : MonoBehaviour
+{
+	object startTime;
+	GameObject wonChapter;
+	public string levelToLoad;
+	public int chapterReached;
+	public GameObject sphereParticleEmitr;
+
+	void Start()
+    {
+		wonChapter = GameObject.Find("Won_ChapterPlane");
+		wonChapter.renderer.enabled = false;
+	}
+
+	IEnumerator OnTriggerEnter(Collider other)
+    {
+		// Only a grounded ball counts, so the goal is not reached while the ball is falling past
+		// it.
+		bool expectedGrounded = true;
+		if ((FPSWalker.grounded == expectedGrounded) && (other.gameObject.tag == "Player"))
+        {
+			// Progress is saved per save slot: the key is "Player SavedChapter" plus the current
+			// save ID.
+			PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 16);
+			other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
+			if (PlayerPrefs.GetInt("sound") == 1)
+            {
+				audio.Play();
+            }
+			// Score and lives are saved only while chapterReached is 15 or less.
+			if (this.chapterReached <= 15)
+            {
+				PlayerPrefs.SetInt(("Player Score" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerScore);
+				PlayerPrefs.SetInt(("Player Lives" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerLives);
+			}
+			// Destroy takes effect at the end of the frame, so the "Sphere" lookup below still
+			// runs in this same call.
+			UnityEngine.Object.Destroy(other.gameObject);
+			// Stops CubeControl from taking rotate input during the two seconds before the next
+			// level loads.
+			CubeControl.noControl = true;
+			GameObject sphere = GameObject.Find("Sphere");
+			GameObject sphereParticles = null;
+			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			wonChapter.transform.rotation = Quaternion.identity;
+			// Shown in world alignment. After two seconds, levelToLoad is loaded.
+			wonChapter.renderer.enabled = true;
+			yield return new WaitForSeconds(2f);
+			Application.LoadLevel(levelToLoad);
+		}
+	}
+
+	IEnumerator OnTriggerStay(Collider other)
+    {
+		bool expectedGrounded = true;
+		if (other.gameObject.tag == "Player")
+        {
+			this.startTime = Time.time;
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && (FPSWalker.grounded == expectedGrounded))
+            {
+				ResetTimer();
+				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 16);
+				other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
+				if (PlayerPrefs.GetInt("sound") == 1)
+                {
+					audio.Play();
+                }
+				if (this.chapterReached <= 15)
+                {
+					PlayerPrefs.SetInt(("Player Score" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerScore);
+					PlayerPrefs.SetInt(("Player Lives" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerLives);
+				}
+				UnityEngine.Object.Destroy(other.gameObject);
+				CubeControl.noControl = true;
+				GameObject sphere = GameObject.Find("Sphere");
+				GameObject sphereParticles = null;
+				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				wonChapter.transform.rotation = Quaternion.identity;
+				wonChapter.renderer.enabled = true;
+				yield return new WaitForSeconds(2f);
+				Application.LoadLevel(levelToLoad);
+			}
+		}
+	}
+
+	void OnTriggerExit(Collider other)
+    {
+		if (other.gameObject.tag == "Player")
+        {
+			ResetTimer();
+        }
+	}
+	
+	public void ResetTimer()
+    {
+		float startTime = 0;
+	}
+
+    public void Main()
+    {
+		this.chapterReached = PlayerPrefs.GetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string);
+    }
+}
