@@ -37,17 +37,20 @@ public class Activate_INGAMEMEnu : MonoBehaviour {
 	 public virtual void LoadCloseWindoFunction (){
      Time.timeScale= 1.0f;
 	 panelInGameMenu.gameObject.SetActive(false);
+	 FPSWalker.pauseMenu = false;
 	 Screen.showCursor = false;
 	
      }
 	 public virtual IEnumerator CloseWindow (){
 	 yield return new WaitForSeconds(0.1f);
 	 panelInGameMenu.gameObject.SetActive(false);
+	 FPSWalker.pauseMenu = false;
 	 Screen.showCursor = false;
      }
 	 public virtual IEnumerator OpenWindow (){
 	 yield return new WaitForSeconds(0.1f);
 	 panelInGameMenu.gameObject.SetActive(true);
+	 FPSWalker.pauseMenu = true;
 	 // A tiny non-zero scale instead of zero keeps time-based code advancing negligibly while
 	 // paused.
 	 Time.timeScale= 0.0000001f;
@@ -57,6 +60,7 @@ public class Activate_INGAMEMEnu : MonoBehaviour {
 	 public virtual void BackToMenu (){
 	 Screen.showCursor = false;
 	 panelInGameMenu.gameObject.SetActive(false);
+	 FPSWalker.pauseMenu = false;
 	 Time.timeScale= 1.0f;
      // The load takes effect at the end of the frame, so both objects are still destroyed here;
      // they are persistent and would otherwise carry into the menu scene.
