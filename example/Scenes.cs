@@ -176,13 +176,22 @@ public static class Scenes
         }
     }
 
+    static GameObject onFloor;
+
     /// <summary>The floor, the physics engine's part: where the ball's bottom reaches y = 0 it stops
-    /// falling, and it touches the floor with a contact under it.</summary>
+    /// falling and touches the floor with a contact under it; when it is lifted off, it leaves it.</summary>
     public static void Floor()
     {
         var sphere = GameObject.Find("Sphere");
-        if (sphere == null || sphere.transform.position.y > 0.5f) return;
+        if (sphere == null) return;
         var p = sphere.transform.position;
+        if (p.y > 0.5f)
+        {
+            if (onFloor == sphere) sphere.SendMessage("OnCollisionExit", new Collision(GameObject.Find("Floor")), SendMessageOptions.DontRequireReceiver);
+            onFloor = null;
+            return;
+        }
+        onFloor = sphere;
         sphere.transform.position = new Vector3(p.x, 0.5f, p.z);
         var body = sphere.GetComponent<Rigidbody>();
         if (body.velocity.y < 0) body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z);
