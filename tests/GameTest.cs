@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,14 +15,14 @@ public abstract class GameTest : IDisposable
 {
     protected readonly string prefsFile = Path.GetTempFileName();
 
+    /// <summary>The game's static fields as their initializers left them, read before any test runs.</summary>
+    static readonly List<(FieldInfo, object)> statics = typeof(FPSWalker).Assembly.GetTypes()
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
+
     protected GameTest()
     {
-        foreach (var type in typeof(FPSWalker).Assembly.GetTypes())
-        {
-            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in statics) field.SetValue(null, value);
         File.Delete(prefsFile);
         Play.Start(1680, 1050, prefsFile);
     }
@@ -35,6 +36,14 @@ public abstract class GameTest : IDisposable
         Play.Frame();
     }
 
+    /// <summary>Loads a chapter and waits until the ball, put on its spawn point one second in, rests on the floor.</summary>
+    protected static void Enter(string chapter)
+    {
+        Load(chapter);
+        Run("wait 1.6");
+        Assert.True(FPSWalker.grounded);
+    }
+
     protected static void Run(params string[] lines)
     {
         foreach (var line in lines) Assert.True(Play.Run(line), line);
@@ -42,4 +51,5 @@ public abstract class GameTest : IDisposable
 
     protected static bool Shows(string text) => Host.Screen().Any(line => line.Contains(text));
     protected static GameObject Find(string name) => GameObject.Find(name);
+    protected static bool Logged(List<string> log, string line) => log.Contains(line);
 }

@@ -1,0 +1,178 @@
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : GameTest
+{
+    [Fact]
+    public void SplashHoverDrawsTheLargerImageAndAClickThereLoadsTheMainMenu()
+    {
+        Load("SplashScene_Gamebrand");
+        Run("click 100 100", "wait 0.05");
+        Assert.Equal("SplashScene_Gamebrand", Application.loadedLevelName);
+        Run("hover 300 440");
+        Assert.True(Shows("label [160,415 400x100] hovertest2"));
+        Run("hover 300 300");
+        Assert.False(Shows("hovertest2"));
+        Run("click 300 440", "wait 0.05");
+        Assert.Equal("GuiScene1", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void MusicPlaysBothClipsInTurnOutlivesMenusAndEndsAtGameOver()
+    {
+        PlayerPrefs.SetInt("music", 1);
+        Load("SplashScene_Gamebrand");
+        Assert.Contains("play myClip1", Host.Log());
+        Run("wait 3.15");
+        Assert.Contains("play myClip2", Host.Log());
+        Run("wait 3.15");
+        Assert.Contains("play myClip1", Host.Log());
+        Load("GuiScene1");
+        Load("SplashScene_Gamebrand");
+        Run("wait 3.15");
+        Assert.Equal(new[] { "play myClip2" }, Host.Log().Where(l => l.StartsWith("play")));
+        PlayerPrefs.SetInt("music", 0);
+        Run("wait 0.05");
+        Assert.Contains("stop myClip2", Host.Log());
+        Load("GameOver");
+        Run("wait 0.05");
+        Assert.Null(Find("Music"));
+    }
+
+    [Fact]
+    public void CreateSavesTheTypedNameInTheChosenSlotAndOpensTheChapterSelect()
+    {
+        PlayerPrefs.SetString("Player Name1", "Zed");
+        Load("GuiScene1");
+        Run("click 350 405");
+        Assert.True(Shows("toggle(off) [755,210 400x60] Zed") && Shows("toggle(off) [755,370 400x60] No Name Set"));
+        Run("click 900 400", "type Adaline Lovelace", "key return", "wait 0.05");
+        Assert.Equal("Adaline Lov", PlayerPrefs.GetString("Player Name3"));
+        Assert.Equal("GuiScene2", Application.loadedLevelName);
+        Assert.True(Shows("Adaline Lov"));
+    }
+
+    [Fact]
+    public void NameEntryIgnoresOkWithoutANameAndCancelClosesIt()
+    {
+        Load("GuiScene1");
+        Run("click 350 405", "click 900 560", "click 895 400", "wait 0.05");
+        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        Run("type Al", "key backspace", "click 1015 400");
+        Assert.False(Shows("textfield"));
+        Run("click 350 405", "click 900 560", "type Bo", "click 895 400", "wait 0.05");
+        Assert.Equal("Bo", PlayerPrefs.GetString("Player Name5"));
+        Assert.Equal(5, SaveID_Maneger.currentSaveID);
+    }
+
+    [Fact]
+    public void LoadOpensANamedSlotAndIgnoresAnEmptyOne()
+    {
+        PlayerPrefs.SetString("Player Name2", "Ann");
+        Load("GuiScene1");
+        Run("click 350 465");
+        Assert.True(Shows("button [755,210 400x60] Empty") && Shows("button [755,290 400x60] Ann"));
+        Run("click 900 240", "wait 0.05");
+        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        Run("click 900 320", "wait 0.05");
+        Assert.Equal(("GuiScene2", 2), (Application.loadedLevelName, SaveID_Maneger.currentSaveID));
+    }
+
+    [Fact]
+    public void HighScoreShowsTheThreeBestWithTheirNames()
+    {
+        foreach (var (slot, name, score) in new[] { (1, "Ann", 300), (2, "Bob", 900), (4, "Cat", 500), (6, "Dan", 700) })
+        {
+            PlayerPrefs.SetString("Player Name" + slot, name);
+            PlayerPrefs.SetInt("Player Score" + slot, score);
+        }
+        Load("GuiScene1");
+        Run("click 350 525");
+        Assert.True(Shows("Gold: \\n \\n900 Bob") && Shows("Silver: \\n \\n700 Dan") && Shows("Bronce: \\n \\n500 Cat"));
+    }
+
+    [Fact]
+    public void ChapterSelectOpensUnlockedChaptersOnly()
+    {
+        SaveID_Maneger.currentSaveID = 1;
+        PlayerPrefs.SetString("Player Name1", "Ada");
+        PlayerPrefs.SetInt("Player SavedChapter1", 5);
+        Load("GuiScene2");
+        Assert.True(Shows("\\n \\nAda") && Shows("unlockedTextureChapter5") && Shows("lockedTextureChapter6") && !Shows("unlockedTextureChapter6"));
+        Run("click 785 605", "wait 0.05");
+        Assert.Equal("GuiScene2", Application.loadedLevelName);
+        Run("click 785 435", "wait 0.05");
+        Assert.Equal("CP_In_05", Application.loadedLevelName);
+        Load("GuiScene2");
+        Run("click 350 525", "wait 0.05");
+        Assert.Equal("GuiScene1", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void UGuiChapterMenuUnlocksSpritesAndLoadsReachedChapters()
+    {
+        SaveID_Maneger.currentSaveID = 1;
+        PlayerPrefs.SetInt("Player SavedChapter1", 3);
+        PlayerPrefs.SetInt("Player Score1", 700);
+        Load("GuiScene2");
+        Run("wait 0.05");
+        Assert.True(Shows("ui buttonCP03: spriteCP03") && Shows("ui buttonCP04: -") && Shows("ui Score: SCORE: 700"));
+        Run("call ChapterMenu CP_04", "wait 0.05");
+        Assert.Equal("GuiScene2", Application.loadedLevelName);
+        Run("call ChapterMenu CP_03", "wait 0.05");
+        Assert.Equal("CP_In_03", Application.loadedLevelName);
+        PlayerPrefs.SetInt("Player SavedChapter1", 14);
+        Load("GuiScene2");
+        Run("call ChapterMenu CP_13", "wait 0.05");
+        Assert.Equal("CP_Bonus1_In", Application.loadedLevelName);
+        Load("GuiScene2");
+        Run("call ChapterMenu CP_14", "wait 0.05");
+        Assert.Equal("CP_In_13", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void UGuiStartGameUsesSlotOneAndBackAndKillGOsLeaveTheMenu()
+    {
+        Load("GuiScene1");
+        Run("call MainMenu ButtonStartGame", "wait 0.05");
+        Assert.Equal(("GuiScene2", 1), (Application.loadedLevelName, SaveID_Maneger.currentSaveID));
+        Run("call ChapterMenu KillGOs", "call ChapterMenu BackToMainMenu", "wait 0.05");
+        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        Assert.Null(Find("InGameMenu"));
+        Assert.Null(Find("EventSystem"));
+    }
+
+    [Fact]
+    public void EveryExitQuitsTheGame()
+    {
+        foreach (var (scene, exit) in new[] { ("GuiScene1", "click 350 645"), ("GuiScene2", "click 350 585"), ("GuiScene1", "call MainMenu ButtonQuitGame") })
+        {
+            Play.Start(1680, 1050, prefsFile);
+            Load(scene);
+            Run(exit);
+            Assert.True(Host.Quit, exit);
+        }
+    }
+
+    [Fact]
+    public void EndOfDemoPlaysAgainOpensTheShopAndQuitsTwoSecondsLater()
+    {
+        Load("EndDemo");
+        Run("click 840 800");
+        Assert.Contains("open http://shop.example/games/full-version", Host.Log());
+        Run("wait 1.9");
+        Assert.False(Host.Quit);
+        Run("wait 0.15");
+        Assert.True(Host.Quit);
+        Play.Start(1680, 1050, prefsFile);
+        Load("GameOver");
+        Run("click 1070 800", "wait 2.05");
+        Assert.True(Host.Quit);
+        Play.Start(1680, 1050, prefsFile);
+        Load("EndDemo");
+        Run("click 600 800", "wait 0.05");
+        Assert.Equal("GuiScene1", Application.loadedLevelName);
+    }
+}
