@@ -133,8 +133,11 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>One frame. What the host did between frames counts as the end of the last one:
+        /// its destroys take effect before a pending load.</summary>
         internal static void Frame()
         {
+            FlushDestroys();
             if (pendingLoad is int index)
             {
                 pendingLoad = null;
@@ -153,9 +156,14 @@ namespace UnityEngine
             CallAll("Update");
             RunRoutines();
             GUI.RunPasses();
+            FlushDestroys();
+            Input.EndFrame();
+        }
+
+        static void FlushDestroys()
+        {
             foreach (var o in destroyQueue.ToList()) DestroyNow(o);
             destroyQueue.Clear();
-            Input.EndFrame();
         }
 
         static void DestroyNow(Object o)
