@@ -39,7 +39,7 @@ namespace StandIn
 
         static void Press(KeyCode key, char character)
         {
-            Input.pressed.Add(key);
+            if (key != KeyCode.None) Input.pressed.Add(key);
             Input.events.Add(new Event { type = EventType.KeyDown, keyCode = key, character = character });
         }
 

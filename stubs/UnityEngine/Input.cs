@@ -68,7 +68,7 @@ namespace UnityEngine
             return keys;
         }
 
-        static bool Down(string key) => held.Contains(KeyOf(key ?? "")) || pressed.Contains(KeyOf(key ?? ""));
+        static bool Down(string key) => KeyOf(key ?? "") is var code && code != KeyCode.None && (held.Contains(code) || pressed.Contains(code));
 
         public static float GetAxis(string axisName)
         {
@@ -76,7 +76,7 @@ namespace UnityEngine
             return (Down(k[1]) || Down(k[3]) ? 1 : 0) - (Down(k[0]) || Down(k[2]) ? 1 : 0);
         }
 
-        public static bool GetButtonDown(string buttonName) => Axis(buttonName).Any(k => k != null && pressed.Contains(KeyOf(k)) && KeyOf(k) != KeyCode.None);
+        public static bool GetButtonDown(string buttonName) => Axis(buttonName).Any(k => k != null && pressed.Contains(KeyOf(k)));
         public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
     }
