@@ -26,7 +26,6 @@ namespace UnityEngine
     {
         public string text, tooltip;
         public Texture image;
-        public GUIContent() { }
         public GUIContent(string text) { this.text = text; }
         public GUIContent(Texture image) { this.image = image; }
         public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
