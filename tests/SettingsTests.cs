@@ -76,10 +76,12 @@ public class SettingsTests : GameTest
     [Fact]
     public void OptionsWindowStoresAndAppliesEachSetting()
     {
+        PlayerPrefs.SetInt("music", 1);
+        PlayerPrefs.SetInt("sound", 1);
         Load("GuiScene1");
         Run("click 350 585");
         Assert.True(Shows("window [725,170 470x800] Options"));
-        Run("click 1030 305", "click 1210 530", "click 1210 580", "click 1100 680", "click 800 390");
+        Run("click 1030 305", "click 1130 530", "click 1130 580", "click 1100 680", "click 800 390");
         Assert.Equal((1024, 768, false), (Screen.width, Screen.height, Screen.fullScreen));
         Assert.Equal(new[] { 1, 0, 0, 2, 1024, 768 },
             new[] { "windowMode", "music", "sound", "quality", "width", "height" }.Select(k => PlayerPrefs.GetInt(k)));
