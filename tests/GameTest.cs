@@ -49,6 +49,14 @@ public abstract class GameTest : IDisposable
         foreach (var line in lines) Assert.True(Play.Run(line), line);
     }
 
+    /// <summary>Runs the commands, then the frame in which a scene they ask for loads.</summary>
+    protected static void RunThenIn(string scene, params string[] lines)
+    {
+        Run(lines);
+        Run("wait 0.05");
+        Assert.Equal(scene, Application.loadedLevelName);
+    }
+
     protected static bool Shows(string text) => Host.Screen().Any(line => line.Contains(text));
     protected static GameObject Find(string name) => GameObject.Find(name);
     protected static bool Logged(List<string> log, string line) => log.Contains(line);

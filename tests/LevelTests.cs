@@ -321,8 +321,7 @@ public class LevelTests : GameTest
         Assert.True(Shows("button [20,110 80x20] 6") && Shows("] ID4"));
         Run("wait 1", "click 70 50", "wait 0.05");
         Assert.Contains("scene loaded: CP_In_02", Host.Log());
-        Run("click 70 80", "wait 0.05");
-        Assert.Equal("GuiScene2", Application.loadedLevelName);
+        RunThenIn("GuiScene2", "click 70 80");
     }
 
     [Fact]

@@ -9,14 +9,12 @@ public class MenuTests : GameTest
     public void SplashHoverDrawsTheLargerImageAndAClickThereLoadsTheMainMenu()
     {
         Load("SplashScene_Gamebrand");
-        Run("click 100 100", "wait 0.05");
-        Assert.Equal("SplashScene_Gamebrand", Application.loadedLevelName);
+        RunThenIn("SplashScene_Gamebrand", "click 100 100");
         Run("hover 300 440");
         Assert.True(Shows("label [160,415 400x100] hovertest2"));
         Run("hover 300 300");
         Assert.False(Shows("hovertest2"));
-        Run("click 300 440", "wait 0.05");
-        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        RunThenIn("GuiScene1", "click 300 440");
     }
 
     [Fact]
@@ -58,8 +56,7 @@ public class MenuTests : GameTest
     public void NameEntryIgnoresOkWithoutANameAndCancelClosesIt()
     {
         Load("GuiScene1");
-        Run("click 350 405", "click 900 560", "click 895 400", "wait 0.05");
-        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        RunThenIn("GuiScene1", "click 350 405", "click 900 560", "click 895 400");
         Run("type Al", "key backspace", "click 1015 400");
         Assert.False(Shows("textfield"));
         Run("click 350 405", "click 900 560", "type Bo", "click 895 400", "wait 0.05");
@@ -74,8 +71,7 @@ public class MenuTests : GameTest
         Load("GuiScene1");
         Run("click 350 465");
         Assert.True(Shows("button [755,210 400x60] Empty") && Shows("button [755,290 400x60] Ann"));
-        Run("click 900 240", "wait 0.05");
-        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        RunThenIn("GuiScene1", "click 900 240");
         Run("click 900 320", "wait 0.05");
         Assert.Equal(("GuiScene2", 2), (Application.loadedLevelName, SaveID_Maneger.currentSaveID));
     }
@@ -101,13 +97,10 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt("Player SavedChapter1", 5);
         Load("GuiScene2");
         Assert.True(Shows("\\n \\nAda") && Shows("unlockedTextureChapter5") && Shows("lockedTextureChapter6") && !Shows("unlockedTextureChapter6"));
-        Run("click 785 605", "wait 0.05");
-        Assert.Equal("GuiScene2", Application.loadedLevelName);
-        Run("click 785 435", "wait 0.05");
-        Assert.Equal("CP_In_05", Application.loadedLevelName);
+        RunThenIn("GuiScene2", "click 785 605");
+        RunThenIn("CP_In_05", "click 785 435");
         Load("GuiScene2");
-        Run("click 350 525", "wait 0.05");
-        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        RunThenIn("GuiScene1", "click 350 525");
     }
 
     [Fact]
@@ -119,17 +112,13 @@ public class MenuTests : GameTest
         Load("GuiScene2");
         Run("wait 0.05");
         Assert.True(Shows("ui buttonCP03: spriteCP03") && Shows("ui buttonCP04: -") && Shows("ui Score: SCORE: 700"));
-        Run("call ChapterMenu CP_04", "wait 0.05");
-        Assert.Equal("GuiScene2", Application.loadedLevelName);
-        Run("call ChapterMenu CP_03", "wait 0.05");
-        Assert.Equal("CP_In_03", Application.loadedLevelName);
+        RunThenIn("GuiScene2", "call ChapterMenu CP_04");
+        RunThenIn("CP_In_03", "call ChapterMenu CP_03");
         PlayerPrefs.SetInt("Player SavedChapter1", 14);
         Load("GuiScene2");
-        Run("call ChapterMenu CP_13", "wait 0.05");
-        Assert.Equal("CP_Bonus1_In", Application.loadedLevelName);
+        RunThenIn("CP_Bonus1_In", "call ChapterMenu CP_13");
         Load("GuiScene2");
-        Run("call ChapterMenu CP_14", "wait 0.05");
-        Assert.Equal("CP_In_13", Application.loadedLevelName);
+        RunThenIn("CP_In_13", "call ChapterMenu CP_14");
     }
 
     [Fact]
@@ -138,8 +127,7 @@ public class MenuTests : GameTest
         Load("GuiScene1");
         Run("call MainMenu ButtonStartGame", "wait 0.05");
         Assert.Equal(("GuiScene2", 1), (Application.loadedLevelName, SaveID_Maneger.currentSaveID));
-        Run("call ChapterMenu KillGOs", "call ChapterMenu BackToMainMenu", "wait 0.05");
-        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        RunThenIn("GuiScene1", "call ChapterMenu KillGOs", "call ChapterMenu BackToMainMenu");
         Assert.Null(Find("InGameMenu"));
         Assert.Null(Find("EventSystem"));
     }
@@ -172,7 +160,6 @@ public class MenuTests : GameTest
         Assert.True(Host.Quit);
         Play.Start(1680, 1050, prefsFile);
         Load("EndDemo");
-        Run("click 600 800", "wait 0.05");
-        Assert.Equal("GuiScene1", Application.loadedLevelName);
+        RunThenIn("GuiScene1", "click 600 800");
     }
 }

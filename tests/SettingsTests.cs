@@ -16,8 +16,7 @@ public class SettingsTests : GameTest
         Assert.Equal(new[] { 0, 1, 1920, 1080, 1, 1, 1 },
             new[] { "windowMode", "controlTexture", "width", "height", "quality", "sound", "music" }.Select(k => PlayerPrefs.GetInt(k)));
         Assert.Equal((1920, 1080, true, QualityLevel.Good), (Screen.width, Screen.height, Screen.fullScreen, QualitySettings.currentLevel));
-        Run("wait 0.05");
-        Assert.Equal("SplashScene_Gamebrand", Application.loadedLevelName);
+        RunThenIn("SplashScene_Gamebrand");
     }
 
     [Fact]
@@ -42,8 +41,7 @@ public class SettingsTests : GameTest
             Assert.Equal((1440, 900, false, level), (Screen.width, Screen.height, Screen.fullScreen, QualitySettings.currentLevel));
             Assert.Equal(quality, PlayerPrefs.GetInt("quality"));
         }
-        Run("wait 0.05");
-        Assert.Equal("SplashScene_Gamebrand", Application.loadedLevelName);
+        RunThenIn("SplashScene_Gamebrand");
     }
 
     [Fact]

@@ -197,7 +197,7 @@ namespace UnityEngine
         /// <summary>Copies an object with its components, their field values and its children.</summary>
         internal static GameObject Clone(GameObject original, Transform parent)
         {
-            var go = new GameObject(original.name + (parent == null ? "(Clone)" : ""), true) { tag = original.tag, active = original.active };
+            var go = new GameObject(original.name + (parent == null ? "(Clone)" : "")) { tag = original.tag, active = original.active };
             go.transform.parent = parent;
             go.transform.position = original.transform.position;
             go.transform.rotation = original.transform.rotation;

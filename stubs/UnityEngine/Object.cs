@@ -56,14 +56,11 @@ namespace UnityEngine
         internal bool keep, active = true, inScene;
         public string tag = "Untagged";
 
-        public GameObject(string name) : this(name, true) { }
-
-        internal GameObject(string name, bool join)
+        public GameObject(string name)
         {
             this.name = name;
-            var t = new Transform { gameObject = this };
-            components.Add(t);
-            if (join) Engine.Join(this);
+            components.Add(new Transform { gameObject = this });
+            Engine.Join(this);
         }
 
         public Transform transform => (Transform)components[0];
