@@ -82,6 +82,18 @@ public static class Scenes
         var height = Child("HeightLabel", gui.resolutionMenu);
         height.AddComponent<Text>();
         height.AddComponent<GUIResolutionHight>();
+        ChapterButtons(gui);
+    }
+
+    /// <summary>Gives a GUIScript its chapter buttons 2 to 14, which its Start marks as unlocked.</summary>
+    static void ChapterButtons(GUIScript gui)
+    {
+        for (int n = 2; n <= 14; n++)
+        {
+            var button = Child($"buttonCP{n:00}", gui.gameObject);
+            button.AddComponent<Image>();
+            typeof(GUIScript).GetField($"buttonCP{n:00}").SetValue(gui, button.AddComponent<Button>());
+        }
     }
 
     static void ChapterSelect()
@@ -89,12 +101,7 @@ public static class Scenes
         Add<GUISkin_2_Script>(new GameObject("ChapterSelect"));
         var menu = new GameObject("ChapterMenu");
         var gui = Add<GUIScript>(menu);
-        for (int n = 2; n <= 14; n++)
-        {
-            var button = Child($"buttonCP{n:00}", menu);
-            button.AddComponent<Image>();
-            typeof(GUIScript).GetField($"buttonCP{n:00}").SetValue(gui, button.AddComponent<Button>());
-        }
+        ChapterButtons(gui);
         var score = Child("Score", menu);
         score.AddComponent<Text>();
         score.AddComponent<GUIScore>();

@@ -124,12 +124,15 @@ public class MenuTests : GameTest
     [Fact]
     public void UGuiStartGameUsesSlotOneAndBackAndKillGOsLeaveTheMenu()
     {
+        PlayerPrefs.SetInt("Player SavedChapter1", 5);
         Load("GuiScene1");
         Run("call MainMenu ButtonStartGame", "wait 0.05");
         Assert.Equal(("GuiScene2", 1), (Application.loadedLevelName, SaveID_Maneger.currentSaveID));
         RunThenIn("GuiScene1", "call ChapterMenu KillGOs", "call ChapterMenu BackToMainMenu");
         Assert.Null(Find("InGameMenu"));
         Assert.Null(Find("EventSystem"));
+        Assert.DoesNotContain(Host.Log(), line => line.Contains("Exception"));
+        Assert.True(Shows("ui buttonCP05: spriteCP05") && Shows("ui buttonCP06: -"));
     }
 
     [Fact]
