@@ -39,6 +39,8 @@ public class LevelTests : GameTest
         Assert.Equal(90, At("Container").eulerAngles.z, 2);
         Run("wait 0.2", "key o", "wait 0.35");
         Assert.Equal(0, At("Container").eulerAngles.z % 360, 2);
+        Run("wait 0.2", "key q", "wait 0.1", "click 70 50", "wait 1.6", "key q", "wait 0.35");
+        Assert.Equal(90, At("Container").eulerAngles.z, 2);
     }
 
     [Fact]
@@ -129,6 +131,7 @@ public class LevelTests : GameTest
     public void PlatformSwingsBetweenItsTargetsAndCarriesTheBall()
     {
         Enter("CP_In_02");
+        Find("Platform").GetComponent<PlatformMover>().playerTransform = null;
         float pos = Mathf.Cos(Time.time * 0.1f * 2 * Mathf.PI) * 0.5f + 0.5f;
         Assert.Equal(10 * pos + 14 * (1 - pos), At("Platform").position.x, 1);
         Run("collide Platform");

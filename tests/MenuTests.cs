@@ -34,6 +34,10 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt("music", 0);
         Run("wait 0.05");
         Assert.Contains("stop myClip2", Host.Log());
+        Run("wait 3.2");
+        PlayerPrefs.SetInt("music", 1);
+        Run("wait 0.05");
+        Assert.Equal(new[] { "play myClip1" }, Host.Log().Where(l => l.StartsWith("play")));
         Load("GameOver");
         Run("wait 0.05");
         Assert.Null(Find("Music"));
@@ -56,7 +60,7 @@ public class MenuTests : GameTest
     public void NameEntryIgnoresOkWithoutANameAndCancelClosesIt()
     {
         Load("GuiScene1");
-        RunThenIn("GuiScene1", "click 350 405", "click 900 560", "click 895 400");
+        RunThenIn("GuiScene1", "click 350 405", "click 900 560", "click 895 400", "key return");
         Run("type Al", "key backspace", "click 1015 400");
         Assert.False(Shows("textfield"));
         Run("click 350 405", "click 900 560", "type Bo", "click 895 400", "wait 0.05");
@@ -87,6 +91,10 @@ public class MenuTests : GameTest
         Load("GuiScene1");
         Run("click 350 525");
         Assert.True(Shows("Gold: \\n \\n900 Bob") && Shows("Silver: \\n \\n700 Dan") && Shows("Bronce: \\n \\n500 Cat"));
+        PlayerPrefs.SetInt("Player Score4", 700);
+        Load("GuiScene1");
+        Run("click 350 525");
+        Assert.True(Shows("700 Dan") && Shows("700 Cat"));
     }
 
     [Fact]

@@ -33,12 +33,13 @@ public class CubeControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Static flags survive a level load, so the noControl set by a goal trigger must be cleared
-	/// here.
+	/// Static flags survive a level load, so the noControl set by a goal trigger, and the rotating
+	/// of a turn cut off by the load, must be cleared here.
 	/// </summary>
 	void Start()
     {
 		noControl = false;
+		rotating = false;
 	}
 
 	void Update()

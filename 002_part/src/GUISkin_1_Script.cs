@@ -292,10 +292,9 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         // is shown with no main toggle active.
         Username = UnityEngine.GUI.TextField (new UnityEngine.Rect (142,142,178,35),Username,11);
         // The name is saved under the current slot's key, then GuiScene2 loads. This happens when
-        // OK is clicked with a non-empty name, or when the current event equals a Return key
-        // event; that second condition does not check Username.Length. currentSaveID must already
-        // be set by one of the slot toggles.
-        if ((UnityEngine.GUI.Button (new UnityEngine.Rect (130,202,80,60),new UnityEngine.GUIContent (buttChooseOK)) && Username.Length != 0) || (UnityEngine.Event.current.Equals(UnityEngine.Event.KeyboardEvent("[return]")) == true)){
+        // OK is clicked, or when the current event equals a Return key event, with a non-empty
+        // name. currentSaveID must already be set by one of the slot toggles.
+        if ((UnityEngine.GUI.Button (new UnityEngine.Rect (130,202,80,60),new UnityEngine.GUIContent (buttChooseOK)) || (UnityEngine.Event.current.Equals(UnityEngine.Event.KeyboardEvent("[return]")) == true)) && Username.Length != 0){
             UnityEngine.PlayerPrefs.SetString("Player Name"+SaveID_Maneger.currentSaveID, Username);
             UnityEngine.Application.LoadLevel ("GuiScene2");
         }
@@ -323,11 +322,10 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         if ((calculateHighscore == true )) {
             playerArray = new UnityScript.Lang.Array(new object[] {UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_1),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_2),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_3),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_4),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_5),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_6),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_7)});
             scoreArray = new UnityScript.Lang.Array(new object[] {UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_1),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_2),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_3),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_4),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_5),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_6),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_7)});
-            map = new System.Collections.Hashtable();
+            map = new System.Collections.Hashtable(System.Collections.Generic.ReferenceEqualityComparer.Instance);
             {
-                // Maps each score value to the slot index it was read from. Equal scores share one
-                // key, so the later slot overwrites the earlier one. Example: slot 2 and slot 5
-                // both hold 300, so map[300] is 5 and both medal rows for 300 show slot 5's name.
+                // Maps each score entry to the slot index it was read from. The keys are the entries
+                // themselves, not their values, so slots with equal scores keep their own names.
                 for (var i = 0; i < (scoreArray as UnityScript.Lang.Array).length; i++) {
                     (map as System.Collections.Hashtable)[(scoreArray as UnityScript.Lang.Array)[i]] = i;
                 }
@@ -342,8 +340,8 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         var ranks = map as System.Collections.Hashtable;
         UnityEngine.GUI.Label (new UnityEngine.Rect (15,30,450,150), new UnityEngine.GUIContent (System.String.Empty, highScoreLogo));
         // After the ascending sort, index 6 (length - 1) holds the highest score and 5 and 4 the
-        // next two. The score is used as a key into ranks to find which profile slot, and so which
-        // name in players, it came from. The name arrays always have seven entries, so these
+        // next two. The score entry is used as a key into ranks to find which profile slot, and so
+        // which name in players, it came from. The name arrays always have seven entries, so these
         // indexes are always present.
         UnityEngine.GUI.Box(new UnityEngine.Rect(30, 210, 400, 100), "\n Gold: \n \n" + scores[6] + " " + players[(int)ranks[scores[scores.length - 1]]]);
         UnityEngine.GUI.Box(new UnityEngine.Rect(30, 330, 400, 100), "\n Silver: \n \n" + scores[5] + " " + players[(int)ranks[scores[scores.length - 2]]]);

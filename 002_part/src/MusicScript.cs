@@ -31,7 +31,7 @@ public class MusicScript : MonoBehaviour
 	/// </summary>
 	public IEnumerator Jukebox()
 	{
-        	musicIsPlaying = true;
+        	musicIsPlaying = PlayerPrefs.GetInt("music") == 1;
         	if(PlayerPrefs.GetInt("music") == 1)
 		{
         	    	audio.clip = myClip1;
@@ -48,10 +48,15 @@ public class MusicScript : MonoBehaviour
 
 	public void FixedUpdate()
 	{
-		// Playback stops on any physics step while the setting is 0.
+		// Playback stops on any physics step while the setting is 0, and the jukebox starts again
+		// once it is 1.
 		if(PlayerPrefs.GetInt("music") == 0)
 		{
 			audio.Stop();
 		} 
+		else if(!musicIsPlaying)
+		{
+			PlayAgain();
+		}
 	}
 }

@@ -28,8 +28,8 @@ public class PlatformMover : MonoBehaviour
 			FPSWalker.grounded = true;
 			
 			//parente the characterController to the platform
-			playerTransform.parent = transform;
 			playerTransform = other.transform;
+			playerTransform.parent = transform;
 			
 			// Movement or rotate input during contact detaches the player from the platform.
 			if(Input.GetAxis("Move Ball")!=0)
