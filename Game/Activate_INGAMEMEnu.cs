@@ -14,7 +14,6 @@ public class Activate_INGAMEMEnu : MonoBehaviour {
 	/// scenes that have no panel to open.
 	/// </summary>
 	public virtual void Update (){
-		var optionOn = true;
 		if (Application.loadedLevel >= 6)
 		{	
 		 if (!panelInGameMenu.gameObject.activeSelf && Input.GetButtonDown("Cancel"))
@@ -23,10 +22,9 @@ public class Activate_INGAMEMEnu : MonoBehaviour {
 			  EventSystem.current.SetSelectedGameObject(hidedButton);
 		    }
 		
-		 // optionOn is always true, so this test is just "panel is active". Both checks see the
-		 // same frame's state, and the panel only changes state after the 0.1 s delay, so one
-		 // press never both opens and closes it.
-		 if (panelInGameMenu.gameObject.activeSelf == optionOn && Input.GetButtonDown("Cancel"))
+		 // Both checks see the same frame's state, and the panel only changes state after the
+		 // 0.1 s delay, so one press never both opens and closes it.
+		 if (panelInGameMenu.gameObject.activeSelf && Input.GetButtonDown("Cancel"))
 		    {
 			  Time.timeScale = 1.0f;
 		 	 StartCoroutine(CloseWindow());

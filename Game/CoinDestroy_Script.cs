@@ -14,10 +14,9 @@ public class CoinDestroy_Script : MonoBehaviour
     }
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool isTrue = true;
         // On entry the coin is collected only while the player is grounded. Otherwise
         // OnTriggerStay can collect it later.
-        if (FPSWalker.grounded == isTrue && other.gameObject.tag == "Player")
+        if (FPSWalker.grounded && other.gameObject.tag == "Player")
         {
             GameObject particleClone;
             particleClone = (GameObject)UnityEngine.Object.Instantiate(this.scoreParticleEmitr, this.transform.position, this.transform.rotation);
@@ -29,13 +28,12 @@ public class CoinDestroy_Script : MonoBehaviour
     }
     public virtual void OnTriggerStay(Collider other)
     {
-        bool isTrue = true;
         if (other.gameObject.tag == "Player")
         {
             this.startTime = (int)UnityEngine.Time.time;
             // Fires only once at least 4 whole seconds of game time have passed since the game
             // started, and only while the player is grounded.
-            if (!(this.startTime < 4f) && FPSWalker.grounded == isTrue)
+            if (!(this.startTime < 4f) && FPSWalker.grounded)
             {
                 ResetTimer();
                 GameObject particleClone;

@@ -44,10 +44,9 @@ public class CubeControl : MonoBehaviour
 
 	void Update()
     {
-		bool expectedGrounded = true;
 		// Turns are accepted only while the ball rests on something, no pause menu is open and the
 		// ball is not being moved.
-		if ( !noControl && ((FPSWalker.grounded == expectedGrounded) && (!FPSWalker.pauseMenu && !movinBall)))
+		if ( !noControl && (FPSWalker.grounded && (!FPSWalker.pauseMenu && !movinBall)))
         {
 			if (Input.GetButtonDown("Rotate Left") && !(Time.time <= nextTurnTime))
             {

@@ -25,12 +25,11 @@ public class DebugGUI : UnityEngine.MonoBehaviour
     }
     public virtual void OnGUI()
     {
-        bool isTrue = true;
         UnityEngine.GUI.skin  = menuSkin;
         UnityEngine.GUI.Box(new UnityEngine.Rect((float)10, (float)10, (float)120, (float)90), "DebugGUI");
         // The button is evaluated first so it is always drawn. A click while the player is not
         // grounded is ignored.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)40, (float)100, (float)20), "Restart") && FPSWalker.grounded == isTrue)
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)40, (float)100, (float)20), "Restart") && FPSWalker.grounded)
         {
             UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
         }

@@ -27,12 +27,11 @@ public class DelayedTuTScript : MonoBehaviour
 
 	void OnGUI()
     {
-		bool expectedWindow = true;
 		GUI.skin = menuSkin;
 		// The layout is built for a 1050 px high screen. At 525 px, every rect is drawn at half
 		// size.
 		GUIUtility.ScaleAroundPivot(new Vector2(1f, 1f) * Screen.height / 1050f, Vector2.zero);
-		if (this.tut2Window == expectedWindow)
+		if (this.tut2Window)
         {
 			Screen.showCursor = true;
 			// Almost freezes the game while the popup is open; GUI and input still run, so the

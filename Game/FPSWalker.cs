@@ -60,9 +60,8 @@ public class FPSWalker : MonoBehaviour
 
 	void FixedUpdate()
     {
-		bool expectedGrounded = true;
 		// Input moves the ball only while grounded; in the air it only falls.
-		if ((FPSWalker.grounded == expectedGrounded))
+		if (FPSWalker.grounded)
         {
 			// Movement is along the ball's local x axis only, scaled by speed (6 by default).
 			Vector3 targetVelocity = new Vector3(Input.GetAxis("Move Ball"), 0f, 0f);

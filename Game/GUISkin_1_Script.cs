@@ -36,7 +36,6 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
     /// others.
     /// </summary>
     public virtual void  OnGUI (){
-        var isPressed = true;
         UnityEngine.GUI.Label(new UnityEngine.Rect(0, UnityEngine.Screen.height-30, 1024, 50), "Copyright 2011-2012 Sam Player, Rotieer - The Game, www.game-studio.example");
         UnityEngine.GUI.skin = menuSkin;
         UnityEngine.GUIUtility.ScaleAroundPivot(new UnityEngine.Vector2(1, 1) * UnityEngine.Screen.height / 1050, UnityEngine.Vector2.zero);
@@ -45,7 +44,7 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         showWindowCreate = UnityEngine.GUI.Toggle (new UnityEngine.Rect (200,380,300,50), showWindowCreate, new UnityEngine.GUIContent ("Create", System.String.Empty), "button");
         // Opening Create clears Username and closes the other three panels. It does not clear
         // showWindow1..7, so a slot chosen earlier can stay open underneath.
-        if ((showWindowCreate == isPressed) == true) {
+        if (showWindowCreate) {
             Username = System.String.Empty;
             showWindowLoad = false;
             showWindowHighscore1 = false;
@@ -60,31 +59,31 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         // Each slot flag, once on, keeps the name-entry window drawn in place of the create window
         // and turns Create off. All seven flags use window ID 0, the same ID as the other panels,
         // so only one can be meaningful at a time.
-        if ((showWindow1 == isPressed) == true) {
+        if (showWindow1) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
-        if ((showWindow2 == isPressed) == true) {
+        if (showWindow2) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
-        if ((showWindow3 == isPressed) == true) {
+        if (showWindow3) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
-        if ((showWindow4 == isPressed) == true) {
+        if (showWindow4) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
-        if ((showWindow5 == isPressed) == true) {
+        if (showWindow5) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
-        if ((showWindow6 == isPressed) == true) {
+        if (showWindow6) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
-        if ((showWindow7 == isPressed) == true) {
+        if (showWindow7) {
             UnityEngine.GUI.Window (0, new UnityEngine.Rect (725,170,470,600), ShowCustomNameWindow , "Create Player");
             showWindowCreate = false;
         }
@@ -92,7 +91,7 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         showWindowLoad = UnityEngine.GUI.Toggle (new UnityEngine.Rect (200,440,300,50), showWindowLoad, new UnityEngine.GUIContent ("Load", System.String.Empty), "button");
         // Load, HighScore, Options and EXIT each clear every other panel flag, including the seven
         // slot flags, so only their own window remains.
-        if ((showWindowLoad == isPressed) == true) {
+        if (showWindowLoad) {
             Username = System.String.Empty;
             showWindowCreate = false;
             showWindow1 = false;
@@ -111,7 +110,7 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         }
         // HIGHSCORE BUTTON
         showWindowHighscore1 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (200,500,300,50), showWindowHighscore1, new UnityEngine.GUIContent ("HighScore", System.String.Empty), "button");
-        if ((showWindowHighscore1 == isPressed) == true) {
+        if (showWindowHighscore1) {
             Username = System.String.Empty;
             showWindowCreate = false;
             showWindowLoad = false;
@@ -130,7 +129,7 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         }
         //OPTIONS BUTTON
         showWindowOptions = UnityEngine.GUI.Toggle (new UnityEngine.Rect (200,560,300,50), showWindowOptions, new UnityEngine.GUIContent ("Options", System.String.Empty), "button");
-        if ((showWindowOptions == isPressed) == true) {
+        if (showWindowOptions) {
             Username = System.String.Empty;
             showWindowHighscore1 = false;
             showWindowCreate = false;
@@ -172,49 +171,48 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
     /// entry for it, and entering a name overwrites any name already saved in that slot.
     /// </summary>
     public virtual void  ShowCreateProfileWindow ( int  windowID  ){
-        var isPressed = true;
         //CREATE PLAYER NR1
         showWindow1 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,40,400,60), showWindow1, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_1, "No Name Set"), "button");
         // Selecting a slot sets currentSaveID before the name window runs, so the name is stored
         // under that slot's key. The name window is also drawn inline here, inside the create
         // window, in the same frame.
-        if ((showWindow1 == isPressed) == true) {
+        if (showWindow1) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_1;
             ShowCustomNameWindow(windowID);
         }
         //CREATE PLAYER NR2
         showWindow2 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,120,400,60), showWindow2, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_2, "No Name Set"), "button");
-        if ((showWindow2 == isPressed) == true) {
+        if (showWindow2) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_2;
             ShowCustomNameWindow(windowID);
         }
         //CREATE PLAYER NR3
         showWindow3 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,200,400,60), showWindow3, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_3, "No Name Set"), "button");
-        if ((showWindow3 == isPressed) == true) {
+        if (showWindow3) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_3;
             ShowCustomNameWindow(windowID);
         }
         //CREATE PLAYER NR4
         showWindow4 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,280,400,60), showWindow4, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_4, "No Name Set"), "button");
-        if ((showWindow4 == isPressed) == true) {
+        if (showWindow4) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_4;
             ShowCustomNameWindow(windowID);
         }
         //CREATE PLAYER NR5
         showWindow5 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,360,400,60), showWindow5, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_5, "No Name Set"), "button");
-        if ((showWindow5 == isPressed) == true) {
+        if (showWindow5) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_5;
             ShowCustomNameWindow(windowID);
         }
         //CREATE PLAYER NR6
         showWindow6 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,440,400,60), showWindow6, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_6, "No Name Set"), "button");
-        if ((showWindow6 == isPressed) == true) {
+        if (showWindow6) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_6;
             ShowCustomNameWindow(windowID);
         }
         //CREATE PLAYER NR7
         showWindow7 = UnityEngine.GUI.Toggle (new UnityEngine.Rect (30,520,400,60), showWindow7, UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_7, "No Name Set"), "button");
-        if ((showWindow7 == isPressed) == true) {
+        if (showWindow7) {
             SaveID_Maneger.currentSaveID = SaveID_Maneger.saveID_7;
             ShowCustomNameWindow(windowID);
         }
@@ -294,7 +292,7 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         // The name is saved under the current slot's key, then GuiScene2 loads. This happens when
         // OK is clicked, or when the current event equals a Return key event, with a non-empty
         // name. currentSaveID must already be set by one of the slot toggles.
-        if ((UnityEngine.GUI.Button (new UnityEngine.Rect (130,202,80,60),new UnityEngine.GUIContent (buttChooseOK)) || (UnityEngine.Event.current.Equals(UnityEngine.Event.KeyboardEvent("[return]")) == true)) && Username.Length != 0){
+        if ((UnityEngine.GUI.Button (new UnityEngine.Rect (130,202,80,60),new UnityEngine.GUIContent (buttChooseOK)) || UnityEngine.Event.current.Equals(UnityEngine.Event.KeyboardEvent("[return]"))) && Username.Length != 0){
             UnityEngine.PlayerPrefs.SetString("Player Name"+SaveID_Maneger.currentSaveID, Username);
             UnityEngine.Application.LoadLevel ("GuiScene2");
         }
@@ -319,7 +317,7 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
         // Names and scores are read from PlayerPrefs and sorted only on the first draw. Later
         // frames reuse the cached arrays, so scores saved while this component lives are not shown
         // until calculateHighscore is set to true again.
-        if ((calculateHighscore == true )) {
+        if (calculateHighscore) {
             playerArray = new UnityScript.Lang.Array(new object[] {UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_1),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_2),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_3),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_4),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_5),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_6),UnityEngine.PlayerPrefs.GetString("Player Name"+SaveID_Maneger.saveID_7)});
             scoreArray = new UnityScript.Lang.Array(new object[] {UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_1),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_2),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_3),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_4),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_5),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_6),UnityEngine.PlayerPrefs.GetInt("Player Score"+SaveID_Maneger.saveID_7)});
             map = new System.Collections.Hashtable(System.Collections.Generic.ReferenceEqualityComparer.Instance);

@@ -64,7 +64,6 @@ public class GUISkin_2_Script : UnityEngine.MonoBehaviour
     }
     public virtual void OnGUI()
     {
-        bool isTrue = true;
         // This label is drawn before the skin and scaling are applied. It uses whatever skin was
         // already active and unscaled screen pixels, 30 pixels above the bottom edge.
         UnityEngine.GUI.Label(new UnityEngine.Rect((float)0, (float)(UnityEngine.Screen.height - 30), (float)1024, (float)50), "Copyright 2011-2012 Jane Roe, Rotieer - The Game, www.game-home.example");
@@ -78,7 +77,7 @@ public class GUISkin_2_Script : UnityEngine.MonoBehaviour
         // that never stored a name shows the fallback text.
         UnityEngine.GUI.Box(new UnityEngine.Rect((float)200, (float)380, (float)300, (float)110), "\n \n" + UnityEngine.PlayerPrefs.GetString("Player Name" + SaveID_Maneger.currentSaveID, "No Name Set"));
         // The flag is tested first, so the button is not drawn at all when it is false.
-        if (unlockedChapter1 == isTrue && UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter1, string.Empty)))
+        if (unlockedChapter1 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter1, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_01");
         }

@@ -8,9 +8,8 @@ public class KeyScript : MonoBehaviour
 	
 	public void OnTriggerEnter(Collider other)
 	{
-		var grounded = true;
 		// Only a grounded player collects the key, and collecting it destroys the shield as well.
-		if(FPSWalker.grounded == grounded && other.gameObject.tag == "Player")
+		if(FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			if(PlayerPrefs.GetInt("sound") == 1)
 			{
@@ -23,13 +22,12 @@ public class KeyScript : MonoBehaviour
 	
 	public void OnTriggerStay(Collider other)
 	{
-		var grounded = true;
 		if(other.gameObject.tag == "Player")
 		{
 			startTime = Time.time;
 			// Time.time counts seconds since startup, so this passes for a grounded player inside
 			// once the game has run four seconds.
-			if(startTime >= 4.0f && FPSWalker.grounded == grounded)
+			if(startTime >= 4.0f && FPSWalker.grounded)
 			{
 				if(PlayerPrefs.GetInt("sound") == 1)
 				{

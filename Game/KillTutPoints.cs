@@ -6,9 +6,8 @@ public class KillTutPoints : MonoBehaviour
 	
 	public void OnTriggerEnter(Collider other)
 	{
-		var grounded = true;
 		// A grounded player entering resets lives to three and clears the score.
-		if(FPSWalker.grounded == grounded && other.gameObject.tag == "Player")
+		if(FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			FPSWalker.playerLives = 3;
 			FPSWalker.playerScore = 0;

@@ -22,7 +22,6 @@ public class PlatformMover : MonoBehaviour
 	}
 	
 	public void OnCollisionEnter(Collision other){
-		var grounded = true;
 		if(other.gameObject.tag == "Player")
 		{
 			FPSWalker.grounded = true;
@@ -43,7 +42,7 @@ public class PlatformMover : MonoBehaviour
 						
 			// triggerCalled is static and shared by every platform; while it is set, contact
 			// detaches the player and clears it.
-			if(triggerCalled == grounded)
+			if(triggerCalled)
 			{
 	   			Debug.Log("called Trigger inside Plattformmover");
 				playerTransform.parent = null;

@@ -19,12 +19,11 @@ public class Tut_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = this.menuSkin;
 		// The layout is built for a 1050-pixel-high screen and scaled about the top-left corner,
 		// so at 525 pixels everything draws at half size.
 		GUIUtility.ScaleAroundPivot(new Vector2((float)1, (float)1) * (float)Screen.height / 1050f, Vector2.zero);
-		if (this.tutWindow == flag)
+		if (this.tutWindow)
 		{
 			Screen.showCursor = true;
 			// A tiny scale rather than zero nearly freezes play while the window is open; closing

@@ -38,8 +38,7 @@ public class WintheChapter10_Script : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
-		if (FPSWalker.grounded == flag && other.gameObject.tag == "Player")
+		if (FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			// Slot 3 would write "Player SavedChapter3" = 11, whatever chapterReached holds.
 			PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 11);
@@ -71,13 +70,12 @@ public class WintheChapter10_Script : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		if (other.gameObject.tag == "Player")
 		{
 			startTime = Time.time;
 			// startTime holds Time.time, so this is true in any frame after the first four seconds
 			// of play while grounded.
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded == flag)
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 11);

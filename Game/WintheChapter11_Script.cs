@@ -22,7 +22,7 @@ wonChapter.renderer.enabled = false;
    /// load.
    /// </summary>
    public virtual IEnumerator OnTriggerEnter ( Collider other ){
-if (((((bool)FPSWalker.grounded == (bool)true) && other.gameObject.tag == "Player")))
+if (FPSWalker.grounded && other.gameObject.tag == "Player")
 {
 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 12);
 other.gameObject.SendMessage("AddChapterUnlockScore", options:SendMessageOptions.DontRequireReceiver);
@@ -52,7 +52,7 @@ Application.LoadLevel(levelToLoad);
    /// already inside. Time.time counts from game start, not from level load.
    /// </summary>
    public virtual IEnumerator OnTriggerStay ( Collider other ){
-if (((((bool)FPSWalker.grounded == (bool)true) && other.gameObject.tag == "Player"))
+if (FPSWalker.grounded && other.gameObject.tag == "Player"
   && Time.time >= 4.0f) {
 ResetTimer();
 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 12);

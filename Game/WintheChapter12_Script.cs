@@ -20,7 +20,7 @@ wonChapter = GameObject.Find("Won_ChapterPlane");
 wonChapter.renderer.enabled = false;
 }
    public virtual IEnumerator OnTriggerEnter ( Collider other ){
-if (((((bool)FPSWalker.grounded == (bool)true) && other.gameObject.tag == "Player")))
+if (FPSWalker.grounded && other.gameObject.tag == "Player")
 {
 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 13);
 // DontRequireReceiver lets the message go through without an error when no script on the player
@@ -48,7 +48,7 @@ Application.LoadLevel(levelToLoad);
 }
 }
    public virtual IEnumerator OnTriggerStay ( Collider other ){
-if (((((bool)FPSWalker.grounded == (bool)true) && other.gameObject.tag == "Player"))
+if (FPSWalker.grounded && other.gameObject.tag == "Player"
   && Time.time >= 4.0f) {
 ResetTimer();
 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 13);

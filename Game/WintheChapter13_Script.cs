@@ -17,7 +17,7 @@ wonChapter = GameObject.Find("Won_ChapterPlane");
 wonChapter.renderer.enabled = false;
 }
    public virtual IEnumerator OnTriggerEnter ( Collider other ){
-if (((((bool)FPSWalker.grounded == (bool)true) && other.gameObject.tag == "Player")))
+if (FPSWalker.grounded && other.gameObject.tag == "Player")
 {
 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 15);
 other.gameObject.SendMessage("AddChapterUnlockScore", options:SendMessageOptions.DontRequireReceiver);
@@ -47,7 +47,7 @@ Application.LoadLevel(levelToLoad);
    public virtual IEnumerator OnTriggerStay ( Collider other ){
 // This runs every physics step while the player stays inside. The win fires once the player is
 // grounded and four seconds have passed since game start.
-if (((((bool)FPSWalker.grounded == (bool)true) && other.gameObject.tag == "Player"))
+if (FPSWalker.grounded && other.gameObject.tag == "Player"
   && Time.time >= 4.0f) {
 ResetTimer();
 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 15);

@@ -28,10 +28,9 @@ public class WintheChapter14_Script : MonoBehaviour
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider other)
     {
-		bool expectedGrounded = true;
 		// Only a grounded ball counts, so the goal is not reached while the ball is falling past
 		// it.
-		if ((FPSWalker.grounded == expectedGrounded) && (other.gameObject.tag == "Player"))
+		if (FPSWalker.grounded && (other.gameObject.tag == "Player"))
         {
 			// Progress is saved per save slot: the key is "Player SavedChapter" plus the current
 			// save ID.
@@ -65,11 +64,10 @@ public class WintheChapter14_Script : MonoBehaviour
 
 	IEnumerator OnTriggerStay(Collider other)
     {
-		bool expectedGrounded = true;
 		if (other.gameObject.tag == "Player")
         {
 			this.startTime = Time.time;
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && (FPSWalker.grounded == expectedGrounded))
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && FPSWalker.grounded)
             {
 				ResetTimer();
 				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 14);

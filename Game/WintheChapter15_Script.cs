@@ -22,8 +22,7 @@ public class WintheChapter15_Script : MonoBehaviour
     {
 		// Only a grounded ball counts, so the goal is not reached while the ball is falling past
 		// it.
-		bool expectedGrounded = true;
-		if ((FPSWalker.grounded == expectedGrounded) && (other.gameObject.tag == "Player"))
+		if (FPSWalker.grounded && (other.gameObject.tag == "Player"))
         {
 			// Progress is saved per save slot: the key is "Player SavedChapter" plus the current
 			// save ID.
@@ -58,11 +57,10 @@ public class WintheChapter15_Script : MonoBehaviour
 
 	IEnumerator OnTriggerStay(Collider other)
     {
-		bool expectedGrounded = true;
 		if (other.gameObject.tag == "Player")
         {
 			this.startTime = Time.time;
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && (FPSWalker.grounded == expectedGrounded))
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && FPSWalker.grounded)
             {
 				ResetTimer();
 				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 16);

@@ -38,9 +38,7 @@ public class WintheChapter3_Script : MonoBehaviour
 
     public virtual IEnumerator OnTriggerEnter ( Collider other )
     {
-        bool a = true;
-        // a is always true, so this only tests that FPSWalker.grounded is true.
-        if (FPSWalker.grounded == a && other.gameObject.tag == "Player")
+        if (FPSWalker.grounded && other.gameObject.tag == "Player")
         {
             // Writes the fixed value 4 as this save slot's chapter.
             PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 4);
@@ -77,13 +75,12 @@ public class WintheChapter3_Script : MonoBehaviour
 
     public virtual IEnumerator OnTriggerStay ( Collider other )
     {
-        bool a = true;
         if (other.gameObject.tag == "Player")
         {		
             startTime = Time.time;
             // startTime was just set to Time.time, the seconds since startup, so this holds once
             // that value reaches 4.0 and the player is grounded.
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4.0f)) && FPSWalker.grounded == a)
+            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4.0f)) && FPSWalker.grounded)
             {
                 ResetTimer();
                 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 4);

@@ -33,10 +33,7 @@ public class WintheChapter7_Script : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
-		// flag is always true, so this just requires a grounded player whose collider is tagged
-		// "Player".
-		if (FPSWalker.grounded == flag && other.gameObject.tag == "Player")
+		if (FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			// The key joins "Player SavedChapter" with the current save ID, so each save slot
 			// keeps its own progress.
@@ -72,13 +69,12 @@ public class WintheChapter7_Script : MonoBehaviour
 	
 	public virtual IEnumerator OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		if (other.gameObject.tag == "Player")
 		{
 			startTime = Time.time;
 			// startTime holds Time.time, the seconds since the game started. The test therefore
 			// passes once that reaches 4 and the player is grounded.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, (object)4f)) && FPSWalker.grounded == flag)
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, (object)4f)) && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player SavedChapter", SaveID_Maneger.currentSaveID), 8);

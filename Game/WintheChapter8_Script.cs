@@ -39,8 +39,7 @@ public class WintheChapter8_Script : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
-		if (FPSWalker.grounded == flag && other.gameObject.tag == "Player")
+		if (FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			// Key is prefix plus slot: slot 2 writes "Player SavedChapter2" = 9, on every win
 			// whatever chapterReached holds.
@@ -72,13 +71,12 @@ public class WintheChapter8_Script : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		if (other.gameObject.tag == "Player")
 		{
 			startTime = Time.time;
 			// startTime is Time.time, seconds since the game began, so this passes in any frame
 			// after the first 4 seconds while grounded.
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded == flag)
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 9);

@@ -37,8 +37,7 @@ public class WintheChapter9_Script : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
-		if (FPSWalker.grounded == flag && other.gameObject.tag == "Player")
+		if (FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			// Slot 1, for example, writes "Player SavedChapter1" = 10; this happens on every win.
 			PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 10);
@@ -71,13 +70,12 @@ public class WintheChapter9_Script : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		if (other.gameObject.tag == "Player")
 		{
 			startTime = Time.time;
 			// Compares Time.time with 4, so after four seconds of play any grounded frame inside
 			// the trigger runs the win steps.
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded == flag)
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 10);

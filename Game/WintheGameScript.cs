@@ -25,10 +25,9 @@ public class WintheGameScript : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
 		// A win counts only while the player is grounded, so entering while airborne is left to
 		// OnTriggerStay.
-		if (FPSWalker.grounded == flag && other.gameObject.tag == "Player")
+		if (FPSWalker.grounded && other.gameObject.tag == "Player")
 		{
 			FPSWalker.inTutLevel = false;
 			CubeControl.noControl = true;
@@ -53,13 +52,12 @@ public class WintheGameScript : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		if (other.gameObject.tag == "Player")
 		{
 			// This is Time.time cut to whole seconds, so no win fires here before 4 seconds of
 			// play.
 			this.startTime = (int)Time.time;
-			if ((float)this.startTime >= 4f && FPSWalker.grounded == flag)
+			if ((float)this.startTime >= 4f && FPSWalker.grounded)
 			{
 				this.ResetTimer();
 				CubeControl.noControl = true;
