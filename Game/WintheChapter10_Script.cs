@@ -11,11 +11,7 @@ using UnityEngine;
 [Serializable]
 public class WintheChapter10_Script : MonoBehaviour
 {
-	/// <summary>
-	/// Stored as object, so comparisons go through Boo runtime operator lookup instead of a float
-	/// compare.
-	/// </summary>
-	private object startTime;
+	private float startTime;
 
 	private GameObject wonChapter;
 
@@ -75,7 +71,7 @@ public class WintheChapter10_Script : MonoBehaviour
 			startTime = Time.time;
 			// startTime holds Time.time, so this is true in any frame after the first four seconds
 			// of play while grounded.
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded)
+			if (startTime >= 4f && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 11);

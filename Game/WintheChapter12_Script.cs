@@ -8,7 +8,6 @@ using System.Collections;
 [System.Serializable]
 public class WintheChapter12_Script : MonoBehaviour
 {
-private object startTime = null;
 private GameObject wonChapter;
 public string levelToLoad;
 public int chapterReached;

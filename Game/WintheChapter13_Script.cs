@@ -7,7 +7,6 @@ using System.Collections;
 [System.Serializable]
 public class WintheChapter13_Script : MonoBehaviour
 {
-private object startTime = null;
 private GameObject wonChapter;
 public string levelToLoad;
 public int chapterReached;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 [Serializable]
 public class WintheChapter14_Script : MonoBehaviour
 {
-	object startTime;
+	float startTime;
 	/// <summary>
 	/// Stays hidden until the goal is reached. Start requires an object named "Won_ChapterPlane" in
 	/// the scene, or it throws.
@@ -67,7 +67,7 @@ public class WintheChapter14_Script : MonoBehaviour
 		if (other.gameObject.tag == "Player")
         {
 			this.startTime = Time.time;
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && FPSWalker.grounded)
+			if (this.startTime >= 4f && FPSWalker.grounded)
             {
 				ResetTimer();
 				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 14);

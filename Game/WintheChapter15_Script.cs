@@ -6,7 +6,7 @@ using System.Collections.Generic;
 [Serializable]
 public class WintheChapter15_Script : MonoBehaviour
 {
-	object startTime;
+	float startTime;
 	GameObject wonChapter;
 	public string levelToLoad;
 	public int chapterReached;
@@ -60,7 +60,7 @@ public class WintheChapter15_Script : MonoBehaviour
 		if (other.gameObject.tag == "Player")
         {
 			this.startTime = Time.time;
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", this.startTime, 4f)) && FPSWalker.grounded)
+			if (this.startTime >= 4f && FPSWalker.grounded)
             {
 				ResetTimer();
 				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 16);

@@ -9,16 +9,11 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class WintheChapter3_Script : MonoBehaviour
 {
-    /// <summary>
-    /// Held as object, so the comparison in OnTriggerStay goes through Boo's runtime operator
-    /// dispatch rather than a typed float comparison.
-    /// </summary>
-    private object startTime;
+    private float startTime;
 
     private GameObject wonChapter;
 
@@ -80,7 +75,7 @@ public class WintheChapter3_Script : MonoBehaviour
             startTime = Time.time;
             // startTime was just set to Time.time, the seconds since startup, so this holds once
             // that value reaches 4.0 and the player is grounded.
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4.0f)) && FPSWalker.grounded)
+            if (startTime >= 4.0f && FPSWalker.grounded)
             {
                 ResetTimer();
                 PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 4);

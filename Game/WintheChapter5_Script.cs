@@ -7,7 +7,6 @@
  */
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -15,7 +14,7 @@ public class WintheChapter5_Script : MonoBehaviour
 {
 	private GameObject wonChapter;
 
-	private object startTime;
+	private float startTime;
 
 	public string levelToLoad;
 
@@ -37,7 +36,7 @@ public class WintheChapter5_Script : MonoBehaviour
 		{
 			// The key joins "Player SavedChapter" with the current save ID, so each save slot
 			// keeps its own progress.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player SavedChapter", SaveID_Maneger.currentSaveID), 6);
+			PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 6);
 			// The message is sent before Destroy, while the player still exists.
 			// DontRequireReceiver avoids an error if nothing handles it.
 			other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
@@ -49,8 +48,8 @@ public class WintheChapter5_Script : MonoBehaviour
 			// and lives are stored; with 6 or more, the saved values are kept.
 			if (chapterReached <= 5)
 			{
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player Score", SaveID_Maneger.currentSaveID), FPSWalker.playerScore);
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player Lives", SaveID_Maneger.currentSaveID), FPSWalker.playerLives);
+				PlayerPrefs.SetInt("Player Score" + SaveID_Maneger.currentSaveID, FPSWalker.playerScore);
+				PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.playerLives);
 			}
 			UnityEngine.Object.Destroy(other.gameObject);
 			CubeControl.noControl = true;
@@ -74,10 +73,10 @@ public class WintheChapter5_Script : MonoBehaviour
 			startTime = Time.time;
 			// startTime holds Time.time, the seconds since the game started. The test therefore
 			// passes once that reaches 4 and the player is grounded.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, (object)4f)) && FPSWalker.grounded)
+			if (startTime >= 4f && FPSWalker.grounded)
 			{
 				ResetTimer();
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player SavedChapter", SaveID_Maneger.currentSaveID), 6);
+				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 6);
 				other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
 				if (PlayerPrefs.GetInt("sound") == 1)
 				{
@@ -85,8 +84,8 @@ public class WintheChapter5_Script : MonoBehaviour
 				}
 				if (chapterReached <= 5)
 				{
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player Score", SaveID_Maneger.currentSaveID), FPSWalker.playerScore);
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("Player Lives", SaveID_Maneger.currentSaveID), FPSWalker.playerLives);
+					PlayerPrefs.SetInt("Player Score" + SaveID_Maneger.currentSaveID, FPSWalker.playerScore);
+					PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.playerLives);
 				}
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
@@ -118,6 +117,6 @@ public class WintheChapter5_Script : MonoBehaviour
 	{
 		// This reads the current slot's saved chapter, which is 0 if never set, into the value
 		// that gates saving score and lives.
-		chapterReached = PlayerPrefs.GetInt(RuntimeServices.op_Addition("Player SavedChapter", SaveID_Maneger.currentSaveID));
+		chapterReached = PlayerPrefs.GetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID);
 	}
 }

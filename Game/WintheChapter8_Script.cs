@@ -13,11 +13,7 @@ public class WintheChapter8_Script : MonoBehaviour
 {
 	private GameObject wonChapter;
 
-	/// <summary>
-	/// Held as object, so the comparison below goes through Boo's runtime operator dispatch rather
-	/// than a plain float compare.
-	/// </summary>
-	private object startTime;
+	private float startTime;
 
 	public string levelToLoad;
 
@@ -76,7 +72,7 @@ public class WintheChapter8_Script : MonoBehaviour
 			startTime = Time.time;
 			// startTime is Time.time, seconds since the game began, so this passes in any frame
 			// after the first 4 seconds while grounded.
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded)
+			if (startTime >= 4f && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 9);

@@ -11,10 +11,7 @@ using UnityEngine;
 [Serializable]
 public class WintheChapter9_Script : MonoBehaviour
 {
-	/// <summary>
-	/// Typed object, so the check in OnTriggerStay uses Boo's dynamic comparison on a boxed float.
-	/// </summary>
-	private object startTime;
+	private float startTime;
 
 	private GameObject wonChapter;
 
@@ -75,7 +72,7 @@ public class WintheChapter9_Script : MonoBehaviour
 			startTime = Time.time;
 			// Compares Time.time with 4, so after four seconds of play any grounded frame inside
 			// the trigger runs the win steps.
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", startTime, 4f)) && FPSWalker.grounded)
+			if (startTime >= 4f && FPSWalker.grounded)
 			{
 				ResetTimer();
 				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 10);
