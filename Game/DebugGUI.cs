@@ -26,19 +26,19 @@ public class DebugGUI : UnityEngine.MonoBehaviour
     public virtual void OnGUI()
     {
         UnityEngine.GUI.skin  = menuSkin;
-        UnityEngine.GUI.Box(new UnityEngine.Rect((float)10, (float)10, (float)120, (float)90), "DebugGUI");
+        UnityEngine.GUI.Box(new UnityEngine.Rect(10, 10, 120, 90), "DebugGUI");
         // The button is evaluated first so it is always drawn. A click while the player is not
         // grounded is ignored.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)40, (float)100, (float)20), "Restart") && FPSWalker.grounded)
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(20, 40, 100, 20), "Restart") && FPSWalker.grounded)
         {
             UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
         }
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)70, (float)100, (float)20), "Exit"))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(20, 70, 100, 20), "Exit"))
         {
             UnityEngine.Application.LoadLevel("GuiScene2");
         }
-        UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)110, (float)80, (float)20), string.Empty + this.fps.ToString("f2"));
-        UnityEngine.GUI.Button(new UnityEngine.Rect((float)20, (float)150, (float)80, (float)20), "ID" + SaveID_Maneger.currentSaveID);
+        UnityEngine.GUI.Button(new UnityEngine.Rect(20, 110, 80, 20), this.fps.ToString("f2"));
+        UnityEngine.GUI.Button(new UnityEngine.Rect(20, 150, 80, 20), "ID" + SaveID_Maneger.currentSaveID);
     }
     public virtual void Update()
     {

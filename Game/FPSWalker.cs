@@ -39,10 +39,8 @@ public class FPSWalker : MonoBehaviour
 
 	public FPSWalker()
     {
-		float defaultSpeed = 6f;
-		float defaultGravity = 20f;
-		speed = (int)defaultSpeed;
-		gravity = (int)defaultGravity;
+		speed = 6;
+		gravity = 20;
 		maxVelocityChange = 10f;
 		scrollViewVector = Vector2.zero;
 	}

@@ -8,9 +8,9 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
     public bool showWindowHighscore1;
     public UnityEngine.Texture2D highScoreLogo;
     private bool calculateHighscore = true;
-    private object playerArray;
-    private object scoreArray;
-    private object map;
+    private UnityScript.Lang.Array playerArray;
+    private UnityScript.Lang.Array scoreArray;
+    private System.Collections.Hashtable map;
     public bool showWindowOptions;
     public bool showWindow1;
     public bool showWindow2;
@@ -324,26 +324,23 @@ public class GUISkin_1_Script : UnityEngine.MonoBehaviour
             {
                 // Maps each score entry to the slot index it was read from. The keys are the entries
                 // themselves, not their values, so slots with equal scores keep their own names.
-                for (var i = 0; i < (scoreArray as UnityScript.Lang.Array).length; i++) {
-                    (map as System.Collections.Hashtable)[(scoreArray as UnityScript.Lang.Array)[i]] = i;
+                for (var i = 0; i < scoreArray.length; i++) {
+                    map[scoreArray[i]] = i;
                 }
             }
-            (scoreArray as UnityScript.Lang.Array).Sort();
+            scoreArray.Sort();
             // This must come after the sort so the cached arrays are ready before the flag stops
             // the rebuild.
             calculateHighscore = false;
         }
-        var scores = scoreArray as UnityScript.Lang.Array;
-        var players = playerArray as UnityScript.Lang.Array;
-        var ranks = map as System.Collections.Hashtable;
         UnityEngine.GUI.Label (new UnityEngine.Rect (15,30,450,150), new UnityEngine.GUIContent (System.String.Empty, highScoreLogo));
         // After the ascending sort, index 6 (length - 1) holds the highest score and 5 and 4 the
-        // next two. The score entry is used as a key into ranks to find which profile slot, and so
-        // which name in players, it came from. The name arrays always have seven entries, so these
-        // indexes are always present.
-        UnityEngine.GUI.Box(new UnityEngine.Rect(30, 210, 400, 100), "\n Gold: \n \n" + scores[6] + " " + players[(int)ranks[scores[scores.length - 1]]]);
-        UnityEngine.GUI.Box(new UnityEngine.Rect(30, 330, 400, 100), "\n Silver: \n \n" + scores[5] + " " + players[(int)ranks[scores[scores.length - 2]]]);
-        UnityEngine.GUI.Box(new UnityEngine.Rect(30, 450, 400, 100), "\n Bronce: \n \n" + scores[4] + " " + players[(int)ranks[scores[scores.length - 3]]]);
+        // next two. The score entry is used as a key into map to find which profile slot, and so
+        // which name in playerArray, it came from. The name arrays always have seven entries, so
+        // these indexes are always present.
+        UnityEngine.GUI.Box(new UnityEngine.Rect(30, 210, 400, 100), "\n Gold: \n \n" + scoreArray[6] + " " + playerArray[(int)map[scoreArray[scoreArray.length - 1]]]);
+        UnityEngine.GUI.Box(new UnityEngine.Rect(30, 330, 400, 100), "\n Silver: \n \n" + scoreArray[5] + " " + playerArray[(int)map[scoreArray[scoreArray.length - 2]]]);
+        UnityEngine.GUI.Box(new UnityEngine.Rect(30, 450, 400, 100), "\n Bronce: \n \n" + scoreArray[4] + " " + playerArray[(int)map[scoreArray[scoreArray.length - 3]]]);
     }
     /// <summary>
     /// Stores display, audio and quality settings in PlayerPrefs, and lists the controls. A key

@@ -66,18 +66,18 @@ public class GUISkin_2_Script : UnityEngine.MonoBehaviour
     {
         // This label is drawn before the skin and scaling are applied. It uses whatever skin was
         // already active and unscaled screen pixels, 30 pixels above the bottom edge.
-        UnityEngine.GUI.Label(new UnityEngine.Rect((float)0, (float)(UnityEngine.Screen.height - 30), (float)1024, (float)50), "Copyright 2011-2012 Jane Roe, Rotieer - The Game, www.game-home.example");
+        UnityEngine.GUI.Label(new UnityEngine.Rect(0, UnityEngine.Screen.height - 30, 1024, 50), "Copyright 2011-2012 Jane Roe, Rotieer - The Game, www.game-home.example");
         UnityEngine.GUI.skin  = menuSkin;
         // Every later rect belongs to a layout 1050 pixels tall, scaled by Screen.height / 1050
         // around the top-left corner. At 525 pixels high everything is drawn at half size. Width
         // uses the same factor, so wide screens leave space on the right.
-        UnityEngine.GUIUtility.ScaleAroundPivot(new UnityEngine.Vector2((float)1, (float)1) * (float)UnityEngine.Screen.height / (float)1050, UnityEngine.Vector2.zero);
-        UnityEngine.GUI.Label(new UnityEngine.Rect((float)25, (float)20, (float)704, (float)440), new UnityEngine.GUIContent(string.Empty, this.menulogo));
+        UnityEngine.GUIUtility.ScaleAroundPivot(new UnityEngine.Vector2(1, 1) * UnityEngine.Screen.height / 1050, UnityEngine.Vector2.zero);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(25, 20, 704, 440), new UnityEngine.GUIContent(string.Empty, this.menulogo));
         // The key is "Player Name" followed by the slot number, for example "Player Name3". A slot
         // that never stored a name shows the fallback text.
-        UnityEngine.GUI.Box(new UnityEngine.Rect((float)200, (float)380, (float)300, (float)110), "\n \n" + UnityEngine.PlayerPrefs.GetString("Player Name" + SaveID_Maneger.currentSaveID, "No Name Set"));
+        UnityEngine.GUI.Box(new UnityEngine.Rect(200, 380, 300, 110), "\n \n" + UnityEngine.PlayerPrefs.GetString("Player Name" + SaveID_Maneger.currentSaveID, "No Name Set"));
         // The flag is tested first, so the button is not drawn at all when it is false.
-        if (unlockedChapter1 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter1, string.Empty)))
+        if (unlockedChapter1 && UnityEngine.GUI.Button(new UnityEngine.Rect(535, 360, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter1, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_01");
         }
@@ -86,114 +86,114 @@ public class GUISkin_2_Script : UnityEngine.MonoBehaviour
         // button occupies each rectangle.
         if (this.chapterReached <= 1)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter2, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(535, 530, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter2, string.Empty));
         }
-        if (this.chapterReached >= 2 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter2, string.Empty)))
+        if (this.chapterReached >= 2 && UnityEngine.GUI.Button(new UnityEngine.Rect(535, 530, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter2, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_02");
         }
         if (this.chapterReached <= 2)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)700, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter3, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(535, 700, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter3, string.Empty));
         }
-        if (this.chapterReached >= 3 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)535, (float)700, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter3, string.Empty)))
+        if (this.chapterReached >= 3 && UnityEngine.GUI.Button(new UnityEngine.Rect(535, 700, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter3, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_03");
         }
         if (this.chapterReached <= 3)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)190, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter4, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(710, 190, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter4, string.Empty));
         }
-        if (this.chapterReached >= 4 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)190, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter4, string.Empty)))
+        if (this.chapterReached >= 4 && UnityEngine.GUI.Button(new UnityEngine.Rect(710, 190, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter4, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_04");
         }
         if (this.chapterReached <= 4)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter5, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(710, 360, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter5, string.Empty));
         }
-        if (this.chapterReached >= 5 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter5, string.Empty)))
+        if (this.chapterReached >= 5 && UnityEngine.GUI.Button(new UnityEngine.Rect(710, 360, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter5, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_05");
         }
         if (this.chapterReached <= 5)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter6, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(710, 530, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter6, string.Empty));
         }
-        if (this.chapterReached >= 6 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter6, string.Empty)))
+        if (this.chapterReached >= 6 && UnityEngine.GUI.Button(new UnityEngine.Rect(710, 530, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter6, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_06");
         }
         if (this.chapterReached <= 6)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)700, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter7, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(710, 700, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter7, string.Empty));
         }
-        if (this.chapterReached >= 7 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)710, (float)700, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter7, string.Empty)))
+        if (this.chapterReached >= 7 && UnityEngine.GUI.Button(new UnityEngine.Rect(710, 700, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter7, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_07");
         }
         if (this.chapterReached <= 7)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)190, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter8, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(880, 190, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter8, string.Empty));
         }
-        if (this.chapterReached >= 8 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)190, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter8, string.Empty)))
+        if (this.chapterReached >= 8 && UnityEngine.GUI.Button(new UnityEngine.Rect(880, 190, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter8, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_08");
         }
         if (this.chapterReached <= 8)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter9, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(880, 360, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter9, string.Empty));
         }
-        if (this.chapterReached >= 9 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter9, string.Empty)))
+        if (this.chapterReached >= 9 && UnityEngine.GUI.Button(new UnityEngine.Rect(880, 360, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter9, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_09");
         }
         if (this.chapterReached <= 9)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter10, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(880, 530, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter10, string.Empty));
         }
-        if (this.chapterReached >= 10 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter10, string.Empty)))
+        if (this.chapterReached >= 10 && UnityEngine.GUI.Button(new UnityEngine.Rect(880, 530, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter10, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_10");
         }
         if (this.chapterReached <= 10)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)700, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter11, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(880, 700, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter11, string.Empty));
         }
-        if (this.chapterReached >= 11 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)880, (float)700, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter11, string.Empty)))
+        if (this.chapterReached >= 11 && UnityEngine.GUI.Button(new UnityEngine.Rect(880, 700, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter11, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_11");
         }
         if (this.chapterReached <= 11)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)1050, (float)190, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter12, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(1050, 190, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter12, string.Empty));
         }
-        if (this.chapterReached >= 12 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)1050, (float)190, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter12, string.Empty)))
+        if (this.chapterReached >= 12 && UnityEngine.GUI.Button(new UnityEngine.Rect(1050, 190, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter12, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_12");
         }
         if (this.chapterReached <= 12)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)1050, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapter13, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(1050, 360, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapter13, string.Empty));
         }
-        if (this.chapterReached >= 13 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)1050, (float)360, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapter13, string.Empty)))
+        if (this.chapterReached >= 13 && UnityEngine.GUI.Button(new UnityEngine.Rect(1050, 360, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapter13, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_Bonus1_In");
         }
         if (this.chapterReached <= 13)
         {
-            UnityEngine.GUI.Button(new UnityEngine.Rect((float)1050, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.lockedTextureChapterBonus01, string.Empty));
+            UnityEngine.GUI.Button(new UnityEngine.Rect(1050, 530, 150, 150), new UnityEngine.GUIContent(this.lockedTextureChapterBonus01, string.Empty));
         }
-        if (this.chapterReached >= 14 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)1050, (float)530, (float)150, (float)150), new UnityEngine.GUIContent(this.unlockedTextureChapterBonus01, string.Empty)))
+        if (this.chapterReached >= 14 && UnityEngine.GUI.Button(new UnityEngine.Rect(1050, 530, 150, 150), new UnityEngine.GUIContent(this.unlockedTextureChapterBonus01, string.Empty)))
         {
             UnityEngine.Application.LoadLevel("CP_In_13");
         }
         // These two buttons are always shown, whatever the progress.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)200, (float)500, (float)300, (float)50), "Back to MainMenu"))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(200, 500, 300, 50), "Back to MainMenu"))
         {
             UnityEngine.Application.LoadLevel("GuiScene1");
         }
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)200, (float)560, (float)300, (float)50), new UnityEngine.GUIContent("Exit", string.Empty)))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(200, 560, 300, 50), new UnityEngine.GUIContent("Exit", string.Empty)))
         {
             UnityEngine.Application.Quit();
         }

@@ -34,7 +34,7 @@ public class WintheChapter14_Script : MonoBehaviour
         {
 			// Progress is saved per save slot: the key is "Player SavedChapter" plus the current
 			// save ID.
-			PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 14);
+			PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 14);
 			other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
 			if (PlayerPrefs.GetInt("sound") == 1)
             {
@@ -43,8 +43,8 @@ public class WintheChapter14_Script : MonoBehaviour
 			// Score and lives are saved only while chapterReached is 13 or less.
 			if (this.chapterReached <= 13)
             {
-				PlayerPrefs.SetInt(("Player Score" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerScore);
-				PlayerPrefs.SetInt(("Player Lives" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerLives);
+				PlayerPrefs.SetInt("Player Score" + SaveID_Maneger.currentSaveID, FPSWalker.playerScore);
+				PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.playerLives);
 			}
 			// Destroy takes effect at the end of the frame, so the "Sphere" lookup below still
 			// runs in this same call.
@@ -70,7 +70,7 @@ public class WintheChapter14_Script : MonoBehaviour
 			if (this.startTime >= 4f && FPSWalker.grounded)
             {
 				ResetTimer();
-				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 14);
+				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 14);
 				other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
 				if (PlayerPrefs.GetInt("sound") == 1)
                 {
@@ -78,8 +78,8 @@ public class WintheChapter14_Script : MonoBehaviour
                 }
 				if (this.chapterReached <= 13)
                 {
-					PlayerPrefs.SetInt(("Player Score" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerScore);
-					PlayerPrefs.SetInt(("Player Lives" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerLives);
+					PlayerPrefs.SetInt("Player Score" + SaveID_Maneger.currentSaveID, FPSWalker.playerScore);
+					PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.playerLives);
 				}
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
@@ -109,6 +109,6 @@ public class WintheChapter14_Script : MonoBehaviour
 
     public void Main()
     {
-		this.chapterReached = PlayerPrefs.GetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string);
+		this.chapterReached = PlayerPrefs.GetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID);
     }
 }

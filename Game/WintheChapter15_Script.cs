@@ -26,7 +26,7 @@ public class WintheChapter15_Script : MonoBehaviour
         {
 			// Progress is saved per save slot: the key is "Player SavedChapter" plus the current
 			// save ID.
-			PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 16);
+			PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 16);
 			other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
 			if (PlayerPrefs.GetInt("sound") == 1)
             {
@@ -35,8 +35,8 @@ public class WintheChapter15_Script : MonoBehaviour
 			// Score and lives are saved only while chapterReached is 15 or less.
 			if (this.chapterReached <= 15)
             {
-				PlayerPrefs.SetInt(("Player Score" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerScore);
-				PlayerPrefs.SetInt(("Player Lives" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerLives);
+				PlayerPrefs.SetInt("Player Score" + SaveID_Maneger.currentSaveID, FPSWalker.playerScore);
+				PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.playerLives);
 			}
 			// Destroy takes effect at the end of the frame, so the "Sphere" lookup below still
 			// runs in this same call.
@@ -63,7 +63,7 @@ public class WintheChapter15_Script : MonoBehaviour
 			if (this.startTime >= 4f && FPSWalker.grounded)
             {
 				ResetTimer();
-				PlayerPrefs.SetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string, 16);
+				PlayerPrefs.SetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID, 16);
 				other.gameObject.SendMessage("AddChapterUnlockScore", SendMessageOptions.DontRequireReceiver);
 				if (PlayerPrefs.GetInt("sound") == 1)
                 {
@@ -71,8 +71,8 @@ public class WintheChapter15_Script : MonoBehaviour
                 }
 				if (this.chapterReached <= 15)
                 {
-					PlayerPrefs.SetInt(("Player Score" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerScore);
-					PlayerPrefs.SetInt(("Player Lives" + SaveID_Maneger.currentSaveID) as string, FPSWalker.playerLives);
+					PlayerPrefs.SetInt("Player Score" + SaveID_Maneger.currentSaveID, FPSWalker.playerScore);
+					PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.playerLives);
 				}
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
@@ -102,6 +102,6 @@ public class WintheChapter15_Script : MonoBehaviour
 
     public void Main()
     {
-		this.chapterReached = PlayerPrefs.GetInt(("Player SavedChapter" + SaveID_Maneger.currentSaveID) as string);
+		this.chapterReached = PlayerPrefs.GetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID);
     }
 }

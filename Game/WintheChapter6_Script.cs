@@ -61,7 +61,7 @@ public class WintheChapter6_Script : MonoBehaviour
 			wonChapter.renderer.enabled = true;
 			// Unity runs this handler as a coroutine, so the banner stays visible for two seconds
 			// before levelToLoad replaces the scene.
-			yield return new WaitForSeconds((float)2F);
+			yield return new WaitForSeconds(2f);
 			Application.LoadLevel(levelToLoad);
 		}
     }
@@ -94,7 +94,7 @@ public class WintheChapter6_Script : MonoBehaviour
 				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				wonChapter.transform.rotation = Quaternion.identity;
 				wonChapter.renderer.enabled = true;
-				yield return new WaitForSeconds((float)2F);
+				yield return new WaitForSeconds(2f);
 				Application.LoadLevel(levelToLoad);
 			}
 		}

@@ -57,7 +57,7 @@ public class WintheGameScript : MonoBehaviour
 			// This is Time.time cut to whole seconds, so no win fires here before 4 seconds of
 			// play.
 			this.startTime = (int)Time.time;
-			if ((float)this.startTime >= 4f && FPSWalker.grounded)
+			if (this.startTime >= 4f && FPSWalker.grounded)
 			{
 				this.ResetTimer();
 				CubeControl.noControl = true;
