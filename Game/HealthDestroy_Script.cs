@@ -19,8 +19,7 @@ public class HealthDestroy_Script : MonoBehaviour
         // OnTriggerStay can collect it later.
         if (FPSWalker.grounded && other.gameObject.tag == "Player")
         {
-            GameObject particleClone;
-            particleClone = (GameObject)UnityEngine.Object.Instantiate(this.healthParticleEmitr, this.transform.position, this.transform.rotation);
+            UnityEngine.Object.Instantiate(this.healthParticleEmitr, this.transform.position, this.transform.rotation);
             // Destroy takes effect at the end of the frame, so the message below is still sent.
             UnityEngine.Object.Destroy(this.gameObject);
             // No error is raised if the player object has no AddPlayerLive handler.
@@ -37,8 +36,7 @@ public class HealthDestroy_Script : MonoBehaviour
             if (!(this.startTime < 4f) && FPSWalker.grounded)
             {
                 ResetTimer();
-                GameObject particleClone;
-                particleClone = (GameObject)UnityEngine.Object.Instantiate(this.healthParticleEmitr, this.transform.position, this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.healthParticleEmitr, this.transform.position, this.transform.rotation);
                 UnityEngine.Object.Destroy(this.gameObject);
                 other.gameObject.SendMessage("AddPlayerLive", SendMessageOptions.DontRequireReceiver);
             }
@@ -53,8 +51,6 @@ public class HealthDestroy_Script : MonoBehaviour
     }
     public virtual void ResetTimer()
     {
-        float timer;
-        timer = 0;
     }
     public virtual void Main()
     {

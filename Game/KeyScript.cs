@@ -50,6 +50,5 @@ public class KeyScript : MonoBehaviour
 	
 	public void ResetTimer()
 	{
-		var startTime = 0f;
 	}
 }

@@ -8,7 +8,6 @@ public class Spawn_Script : MonoBehaviour
 	
 	public void Awake()
 	{
-		CharacterController controller = ((CharacterController)GetComponent(typeof(CharacterController)));
 		StartCoroutine(Spawn());
 	}
 	

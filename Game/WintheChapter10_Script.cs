@@ -54,8 +54,7 @@ public class WintheChapter10_Script : MonoBehaviour
 			UnityEngine.Object.Destroy(other.gameObject);
 			CubeControl.noControl = true;
 			GameObject sphere = GameObject.Find("Sphere");
-			GameObject sphereParticles = null;
-			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 			wonChapter.transform.rotation = Quaternion.identity;
 			wonChapter.renderer.enabled = true;
 			// The banner shows during this wait, after the player is destroyed.
@@ -88,8 +87,7 @@ public class WintheChapter10_Script : MonoBehaviour
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
 				GameObject sphere = GameObject.Find("Sphere");
-				GameObject sphereParticles = null;
-				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				wonChapter.transform.rotation = Quaternion.identity;
 				wonChapter.renderer.enabled = true;
 				yield return new WaitForSeconds(2);
@@ -108,7 +106,6 @@ public class WintheChapter10_Script : MonoBehaviour
 
 	public virtual void ResetTimer()
 	{
-		float num = 0f;
 	}
 
 	public virtual void Main()

@@ -36,8 +36,7 @@ PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.play
 				Destroy(other.gameObject);
 CubeControl.noControl = true;
 GameObject sphere =  GameObject.Find("Sphere"); 
-GameObject sphereParticles = null; 
-sphereParticles = (GameObject)GameObject.Instantiate(sphereParticleEmitr,
+GameObject.Instantiate(sphereParticleEmitr,
 						sphere.transform.position, sphere.transform.rotation);
 				Destroy (other.gameObject);
 wonChapter.transform.rotation = Quaternion.identity;
@@ -65,8 +64,7 @@ PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.play
 				Destroy(other.gameObject);
 CubeControl.noControl = true;
 GameObject sphere =  GameObject.Find("Sphere"); 
-GameObject sphereParticles = null; 
-sphereParticles = (GameObject)GameObject.Instantiate(sphereParticleEmitr,
+GameObject.Instantiate(sphereParticleEmitr,
 						sphere.transform.position, sphere.transform.rotation);
 				Destroy (other.gameObject);
 wonChapter.transform.rotation = Quaternion.identity;
@@ -81,7 +79,6 @@ ResetTimer();
 }
 }
    public virtual void  ResetTimer (){
-var startTime = 0;
   }
    public virtual void  Main (){
 chapterReached = PlayerPrefs.GetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID);

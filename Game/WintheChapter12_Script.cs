@@ -35,8 +35,7 @@ PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.play
 				Destroy(other.gameObject);
 CubeControl.noControl = true;
 GameObject sphere =  GameObject.Find("Sphere"); 
-GameObject sphereParticles = null; 
-sphereParticles = (GameObject)GameObject.Instantiate(sphereParticleEmitr,
+GameObject.Instantiate(sphereParticleEmitr,
 						sphere.transform.position, sphere.transform.rotation);
 wonChapter.transform.rotation = Quaternion.identity;
 wonChapter.renderer.enabled = true;
@@ -61,8 +60,7 @@ PlayerPrefs.SetInt("Player Lives" + SaveID_Maneger.currentSaveID, FPSWalker.play
 				Destroy(other.gameObject);
 CubeControl.noControl = true;
 GameObject sphere =  GameObject.Find("Sphere"); 
-GameObject sphereParticles = null; 
-sphereParticles = (GameObject)GameObject.Instantiate(sphereParticleEmitr,
+GameObject.Instantiate(sphereParticleEmitr,
 						sphere.transform.position, sphere.transform.rotation);
 wonChapter.transform.rotation = Quaternion.identity;
 wonChapter.renderer.enabled = true;
@@ -76,7 +74,6 @@ ResetTimer();
 }
 }
    public virtual void  ResetTimer (){
-var startTime = 0;
   }
    public virtual void  Main (){
 chapterReached = PlayerPrefs.GetInt("Player SavedChapter" + SaveID_Maneger.currentSaveID);

@@ -34,8 +34,7 @@ CubeControl.noControl = true;
 // This needs an object named Sphere in the scene. The particle emitter is spawned at its position
 // and rotation.
 GameObject sphere =  GameObject.Find("Sphere"); 
-GameObject sphereParticles = null; 
-sphereParticles = (GameObject)GameObject.Instantiate(sphereParticleEmitr,
+GameObject.Instantiate(sphereParticleEmitr,
 						sphere.transform.position, sphere.transform.rotation);
 wonChapter.transform.rotation = Quaternion.identity;
 wonChapter.renderer.enabled = true;
@@ -61,8 +60,7 @@ PlayerPrefs.SetInt("Player Riddles" + SaveID_Maneger.currentSaveID, FPSWalker.pl
 				Destroy(other.gameObject);
 CubeControl.noControl = true;
 GameObject sphere =  GameObject.Find("Sphere"); 
-GameObject sphereParticles = null; 
-sphereParticles = (GameObject)GameObject.Instantiate(sphereParticleEmitr,
+GameObject.Instantiate(sphereParticleEmitr,
 						sphere.transform.position, sphere.transform.rotation);
 wonChapter.transform.rotation = Quaternion.identity;
 wonChapter.renderer.enabled = true;
@@ -76,7 +74,6 @@ ResetTimer();
 }
 }
    public virtual void  ResetTimer (){
-var startTime = 0;
   }
    public virtual void  Main (){
 // A missing key reads as 0, which passes the threshold check above.

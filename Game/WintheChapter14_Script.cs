@@ -53,8 +53,7 @@ public class WintheChapter14_Script : MonoBehaviour
 			// level loads.
 			CubeControl.noControl = true;
 			GameObject sphere = GameObject.Find("Sphere");
-			GameObject sphereParticles = null;
-			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 			wonChapter.transform.rotation = Quaternion.identity;
 			wonChapter.renderer.enabled = true;
 			yield return new WaitForSeconds(2f);
@@ -84,8 +83,7 @@ public class WintheChapter14_Script : MonoBehaviour
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
 				GameObject sphere = GameObject.Find("Sphere");
-				GameObject sphereParticles = null;
-				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				wonChapter.transform.rotation = Quaternion.identity;
 				wonChapter.renderer.enabled = true;
 				yield return new WaitForSeconds(2f);
@@ -104,7 +102,6 @@ public class WintheChapter14_Script : MonoBehaviour
 	
 	public void ResetTimer()
     {
-		float startTime = 0;
 	}
 
     public void Main()

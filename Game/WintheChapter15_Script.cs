@@ -45,8 +45,7 @@ public class WintheChapter15_Script : MonoBehaviour
 			// level loads.
 			CubeControl.noControl = true;
 			GameObject sphere = GameObject.Find("Sphere");
-			GameObject sphereParticles = null;
-			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 			wonChapter.transform.rotation = Quaternion.identity;
 			// Shown in world alignment. After two seconds, levelToLoad is loaded.
 			wonChapter.renderer.enabled = true;
@@ -77,8 +76,7 @@ public class WintheChapter15_Script : MonoBehaviour
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
 				GameObject sphere = GameObject.Find("Sphere");
-				GameObject sphereParticles = null;
-				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				wonChapter.transform.rotation = Quaternion.identity;
 				wonChapter.renderer.enabled = true;
 				yield return new WaitForSeconds(2f);
@@ -97,7 +95,6 @@ public class WintheChapter15_Script : MonoBehaviour
 	
 	public void ResetTimer()
     {
-		float startTime = 0;
 	}
 
     public void Main()

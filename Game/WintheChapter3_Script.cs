@@ -55,9 +55,8 @@ public class WintheChapter3_Script : MonoBehaviour
             Destroy(other.gameObject);
             CubeControl.noControl = true;
             GameObject sphere = GameObject.Find("Sphere");
-            GameObject sphereParticles = null;
             // The particle prefab is placed at the Sphere's position and rotation.
-            sphereParticles = (GameObject)Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+            Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 
             wonChapter.transform.rotation = Quaternion.identity;
             wonChapter.renderer.enabled = true;
@@ -92,8 +91,7 @@ public class WintheChapter3_Script : MonoBehaviour
                 Destroy(other.gameObject);
                 CubeControl.noControl = true;
                 GameObject sphere = GameObject.Find("Sphere");
-                GameObject sphereParticles = null;
-                sphereParticles = (GameObject)Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+                Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 
                 wonChapter.transform.rotation = Quaternion.identity;
                 wonChapter.renderer.enabled = true;
@@ -113,7 +111,6 @@ public class WintheChapter3_Script : MonoBehaviour
 
     public virtual void ResetTimer ()
     {
-        float startTime = 0;
     }
 
     public virtual void Main ()

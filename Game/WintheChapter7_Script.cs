@@ -54,9 +54,8 @@ public class WintheChapter7_Script : MonoBehaviour
 			UnityEngine.Object.Destroy(other.gameObject);
 			CubeControl.noControl = true;
 			GameObject sphere = GameObject.Find("Sphere");
-			GameObject sphereParticles = null;
 			// The burst spawns at the position and rotation of the object named "Sphere".
-			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 			wonChapter.transform.rotation = Quaternion.identity;
 			wonChapter.renderer.enabled = true;
 			// Unity runs this handler as a coroutine, so the banner stays visible for two seconds
@@ -90,8 +89,7 @@ public class WintheChapter7_Script : MonoBehaviour
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
 				GameObject sphere = GameObject.Find("Sphere");
-				GameObject sphereParticles = null;
-				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				wonChapter.transform.rotation = Quaternion.identity;
 				wonChapter.renderer.enabled = true;
 				yield return new WaitForSeconds(2f);
@@ -110,7 +108,6 @@ public class WintheChapter7_Script : MonoBehaviour
 	
 	public virtual void ResetTimer()
 	{
-		float num = 0;
 	}
 	
 	public virtual void Main()

@@ -55,8 +55,7 @@ public class WintheChapter9_Script : MonoBehaviour
 			UnityEngine.Object.Destroy(other.gameObject);
 			CubeControl.noControl = true;
 			GameObject sphere = GameObject.Find("Sphere");
-			GameObject sphereParticles = null;
-			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 			wonChapter.transform.rotation = Quaternion.identity;
 			wonChapter.renderer.enabled = true;
 			// Loading waits two seconds, while the burst and banner are visible.
@@ -89,8 +88,7 @@ public class WintheChapter9_Script : MonoBehaviour
 				UnityEngine.Object.Destroy(other.gameObject);
 				CubeControl.noControl = true;
 				GameObject sphere = GameObject.Find("Sphere");
-				GameObject sphereParticles = null;
-				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				UnityEngine.Object.Instantiate(sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				wonChapter.transform.rotation = Quaternion.identity;
 				wonChapter.renderer.enabled = true;
 				yield return new WaitForSeconds(2);
@@ -109,7 +107,6 @@ public class WintheChapter9_Script : MonoBehaviour
 
 	public virtual void ResetTimer()
 	{
-		float num = 0f;
 	}
 
 	public virtual void Main()

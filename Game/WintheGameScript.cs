@@ -32,8 +32,7 @@ public class WintheGameScript : MonoBehaviour
 			FPSWalker.inTutLevel = false;
 			CubeControl.noControl = true;
 			GameObject sphere = GameObject.Find("Sphere");
-			GameObject sphereParticles = null;
-			sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+			UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 			// Destroy takes effect at the end of the frame, so the SendMessage below still reaches
 			// the player.
 			UnityEngine.Object.Destroy(other.gameObject);
@@ -62,8 +61,7 @@ public class WintheGameScript : MonoBehaviour
 				this.ResetTimer();
 				CubeControl.noControl = true;
 				GameObject sphere = GameObject.Find("Sphere");
-				GameObject sphereParticles = null;
-				sphereParticles = (GameObject)UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
+				UnityEngine.Object.Instantiate(this.sphereParticleEmitr, sphere.transform.position, sphere.transform.rotation);
 				UnityEngine.Object.Destroy(other.gameObject);
 				other.gameObject.SendMessage("AddScore", SendMessageOptions.DontRequireReceiver);
 				this.wonLevel.transform.rotation = Quaternion.identity;

@@ -27,7 +27,6 @@ namespace UnityEngine
 
     public class Collider : Component { }
     public class CapsuleCollider : Collider { }
-    public class CharacterController : Collider { }
 
     public struct ContactPoint
     {
