@@ -9,9 +9,6 @@ public class CoinDestroy_Script : MonoBehaviour
 {
     public GameObject scoreParticleEmitr;
     private int startTime;
-    public CoinDestroy_Script()
-    {
-    }
     public virtual void OnTriggerEnter(Collider other)
     {
         // On entry the coin is collected only while the player is grounded. Otherwise

@@ -24,14 +24,6 @@ public class CubeControl : MonoBehaviour
 		reloadTime = 0.5f;
 	}
 
-	static CubeControl()
-    {
-	}
-
-	void Awake()
-    {
-	}
-
 	/// <summary>
 	/// Static flags survive a level load, so the noControl set by a goal trigger, and the rotating
 	/// of a turn cut off by the load, must be cleared here.

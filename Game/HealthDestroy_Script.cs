@@ -10,9 +10,6 @@ public class HealthDestroy_Script : MonoBehaviour
 {
     public GameObject healthParticleEmitr;
     private int startTime;
-    public HealthDestroy_Script()
-    {
-    }
     public virtual void OnTriggerEnter(Collider other)
     {
         // On entry the pickup is collected only while the player is grounded. Otherwise

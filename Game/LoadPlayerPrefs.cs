@@ -4,9 +4,6 @@ using UnityEngine;
 [Serializable]
 public class LoadPlayerPrefs : MonoBehaviour
 {
-    public LoadPlayerPrefs()
-    {
-    }
     /// <summary>
     /// Each value falls back to its current static value, so a slot without saved data keeps what
     /// the player already has. Keys end with the slot number.

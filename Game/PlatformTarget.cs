@@ -8,9 +8,6 @@ using UnityEngine;
 [Serializable]
 public class PlatformTarget : MonoBehaviour
 {
-    public PlatformTarget()
-    {
-    }
     public virtual void OnDrawGizmos()
     {
         Gizmos.DrawIcon(this.transform.position, "platformIcon.tif");

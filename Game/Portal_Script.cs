@@ -9,10 +9,6 @@ public class Portal_Script : MonoBehaviour
 {
 	public Transform portalEndPoint;
 
-	public Portal_Script()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Player")

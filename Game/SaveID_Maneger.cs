@@ -25,9 +25,6 @@ public class SaveID_Maneger : UnityEngine.MonoBehaviour
     /// </summary>
     [NonSerialized]
     public static int currentSaveID;
-    public SaveID_Maneger()
-    {
-    }
     public virtual void Main()
     {
     }

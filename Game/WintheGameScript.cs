@@ -13,10 +13,6 @@ public class WintheGameScript : MonoBehaviour
 
 	private int startTime;
 
-	public WintheGameScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.wonLevel = GameObject.Find("Won_LevelPlane");
